@@ -23,8 +23,6 @@ namespace StarField
         Intro, Title, Normal, EndLevel, GameOver, Credits
     }
 
-    public delegate void LevelEventDelegate();
-
     public enum MusicType
     {
         Normal, Boss, None

@@ -111,7 +111,7 @@ namespace StarField
 
             // The green and blue channels fall with health, so the boss turns redder as it is
             // hurt.
-            Tint = new Color(255, val, val, alpha);
+            Tint = new Color((byte)255, val, val, alpha);
 
             if (!isFighting)
             {

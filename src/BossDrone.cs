@@ -81,7 +81,7 @@ namespace StarField
             }
 
             byte number = Convert.ToByte(multiplier * 255);
-            Tint = new Color(255, number, number, alpha);
+            Tint = new Color((byte)255, number, number, alpha);
 
             if (!isFighting)
             {

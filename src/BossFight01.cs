@@ -24,7 +24,7 @@ namespace StarField
             // chosen by musicType.
             if (this.Game.SoundHandler.cue.IsPlaying == false)
             {
-                if (this.musicType == MusicType.Level)
+                if (this.musicType == MusicType.Normal)
                 {
                     this.Game.SoundHandler.cue = this.Game.SoundHandler.musicSoundBank.GetCue("Level1-2");
                     this.Game.SoundHandler.cue.Play();

@@ -135,7 +135,7 @@ namespace StarField
             }
 
             byte color = Convert.ToByte(percent * 255);
-            this.Tint = new Color(255, color, color, this.alpha);
+            this.Tint = new Color((byte)255, color, color, this.alpha);
 
             if (this.chargingAnimation != null && this.chargingAnimation.Visible)
             {
@@ -559,11 +559,11 @@ namespace StarField
                 // Alpha toggles between 0 and 255 every frame, making the ball flicker.
                 if (this.Tint.A == 0)
                 {
-                    this.Tint = new Color(this.Tint.R, this.Tint.G, this.Tint.B, 255);
+                    this.Tint = new Color(this.Tint.R, this.Tint.G, this.Tint.B, (byte)255);
                 }
                 else
                 {
-                    this.Tint = new Color(this.Tint.R, this.Tint.G, this.Tint.B, 0);
+                    this.Tint = new Color(this.Tint.R, this.Tint.G, this.Tint.B, (byte)0);
                 }
                 // When the target ship is hidden or flashing the ball removes itself and releases
                 // its slot in the boss count.

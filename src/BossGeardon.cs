@@ -111,7 +111,7 @@ namespace StarField
                 percent = 0;
             byte val = Convert.ToByte(percent * 255);
 
-            Tint = new Color(255, val, val, alpha);
+            Tint = new Color((byte)255, val, val, alpha);
 
             if (!isFighting)
             {

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
-using DalneRia.EntitySystem;
 using System;
 
 namespace StarField
@@ -115,7 +114,7 @@ namespace StarField
             // Green and blue fall with remaining life, so the body reddens as it is damaged, e.g.
             // half life gives 127 and full life gives 255.
             byte tintIce = Convert.ToByte(lifeAsPercent * 255);
-            Tint = new Color(255, tintIce, tintIce, alpha);
+            Tint = new Color((byte)255, tintIce, tintIce, alpha);
 
             if (!isFighting)
             {

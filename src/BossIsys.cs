@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -118,7 +117,7 @@ namespace StarField
             // weakens. At half health t is 127 or 128. Values below zero are clamped first because
             // Convert.ToByte throws on them.
             byte t = Convert.ToByte(modifier * 255);
-            Tint = new Color(255, t, t, alpha);
+            Tint = new Color((byte)255, t, t, alpha);
             // Until fadeTimer reaches 350 the boss is not collidable and does not attack. Draw
             // stops fading at 300, so the fully drawn boss sits harmless for 50 more frames.
             if (!isFighting)

@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -105,7 +104,7 @@ namespace StarField
             byte newColor = Convert.ToByte(tempLife * 255);
             // Green and blue drop with health, so the boss grows redder as it is hurt. At half
             // health both are 127 or 128.
-            Tint = new Color(255, (byte)(newColor), newColor, alpha);
+            Tint = new Color((byte)255, (byte)(newColor), newColor, alpha);
             if (!isFighting)
             {
                 // The fight starts only after 350 updates. Draw shows the fade up to 300, so for

@@ -72,7 +72,7 @@ namespace StarField {
 			if (lifePercent < 0) num = 0;
 
 			byte value = Convert.ToByte(num*255);
-			Tint = new Color(255, value, value, alpha);
+			Tint = new Color((byte)255, value, value, alpha);
 
 			if (!isFighting) {
 				// Update waits 350 updates, while Draw leaves the fade at 300. Between the two the

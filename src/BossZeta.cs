@@ -108,7 +108,7 @@ namespace StarField
             // Green and blue fall with health, tinting the boss red: at half health the value is
             // 127 or 128.
             byte number = Convert.ToByte(multiplier * 255);
-            Tint = new Color(255, number, number, alpha);
+            Tint = new Color((byte)255, number, number, alpha);
 
             // The boss stays non-collidable for 350 frames while it fades in; Draw finishes the
             // fade at 300, so it shows fully for 50 frames before fighting.

@@ -91,11 +91,11 @@ namespace StarField
                 // ticks 251-299. At tick 300 the next slide is shown.
                 if (slidetimer < 50)
                 {
-                    slideEntity.Tint = new Color(255, 255, 255, (byte)(slidetimer*5));
+                    slideEntity.Tint = new Color(255, 255, 255, (int)(byte)(slidetimer*5));
                 }
                 else if (slidetimer > 250 && slidetimer < 300)
                 {
-                    slideEntity.Tint = new Color(255, 255, 255, (byte)(255 - ((slidetimer - 250) * 5)));
+                    slideEntity.Tint = new Color(255, 255, 255, (int)(byte)(255 - ((slidetimer - 250) * 5)));
                 }
                 else if (slidetimer == 300)
                 {

@@ -36,17 +36,17 @@ namespace StarField
 			// already-loaded asset.
 			Microsoft.Xna.Framework.Graphics.SpriteFont spriteFont = this.Game.Content.Load<Microsoft.Xna.Framework.Graphics.SpriteFont>("Fonts\\SpriteFont3");
 			Microsoft.Xna.Framework.Graphics.SpriteFont spriteFont2 = this.Game.Content.Load<Microsoft.Xna.Framework.Graphics.SpriteFont>("Fonts\\SpriteFont4");
-			Game.MainSpriteBatch.DrawString(spriteFont, this.Game.CurrentLevel.LevelName.ToUpper() + " COMPLETE", new Microsoft.Xna.Framework.Vector2(410f, 250f), Microsoft.Xna.Framework.Graphics.Color.Yellow);
+			Game.MainSpriteBatch.DrawString(spriteFont, this.Game.CurrentLevel.LevelName.ToUpper() + " COMPLETE", new Microsoft.Xna.Framework.Vector2(410f, 250f), Microsoft.Xna.Framework.Color.Yellow);
 			for (int i = 0; i < this.Game.AllShips.Length; i++)
 			{
 				Ship ship = this.Game.AllShips[i];
 				// Each player's block sits 175 pixels below the previous; player three's header
 				// lands at 350 + 350 = 700.
 				int num = 175 * i;
-				Game.MainSpriteBatch.DrawString(spriteFont2, "Player " + (i + 1) + ":", new Microsoft.Xna.Framework.Vector2(300f, (float)(350 + num)), Microsoft.Xna.Framework.Graphics.Color.Lime);
-				Game.MainSpriteBatch.DrawString(spriteFont2, "Enemies Killed: " + ship.EnemiesKilled, new Microsoft.Xna.Framework.Vector2(300f, (float)(385 + num)), Microsoft.Xna.Framework.Graphics.Color.White);
-				Game.MainSpriteBatch.DrawString(spriteFont2, "Shots Fired: " + ship.ShotsFired, new Microsoft.Xna.Framework.Vector2(300f, (float)(420 + num)), Microsoft.Xna.Framework.Graphics.Color.White);
-				Game.MainSpriteBatch.DrawString(spriteFont2, "Accuracy: " + ship.Accuracy + "%", new Microsoft.Xna.Framework.Vector2(300f, (float)(455 + num)), Microsoft.Xna.Framework.Graphics.Color.White);
+				Game.MainSpriteBatch.DrawString(spriteFont2, "Player " + (i + 1) + ":", new Microsoft.Xna.Framework.Vector2(300f, (float)(350 + num)), Microsoft.Xna.Framework.Color.Lime);
+				Game.MainSpriteBatch.DrawString(spriteFont2, "Enemies Killed: " + ship.EnemiesKilled, new Microsoft.Xna.Framework.Vector2(300f, (float)(385 + num)), Microsoft.Xna.Framework.Color.White);
+				Game.MainSpriteBatch.DrawString(spriteFont2, "Shots Fired: " + ship.ShotsFired, new Microsoft.Xna.Framework.Vector2(300f, (float)(420 + num)), Microsoft.Xna.Framework.Color.White);
+				Game.MainSpriteBatch.DrawString(spriteFont2, "Accuracy: " + ship.Accuracy + "%", new Microsoft.Xna.Framework.Vector2(300f, (float)(455 + num)), Microsoft.Xna.Framework.Color.White);
 			}
 		}
 	}

@@ -43,11 +43,11 @@ namespace StarField
             Color tint = this.Tint;
             if (tint.A > 100)
             {
-                this.Tint = new Color(this.Tint.R, this.Tint.G, this.Tint.B, 100);
+                this.Tint = new Color(this.Tint.R, this.Tint.G, this.Tint.B, (byte)100);
             }
             else
             {
-                this.Tint = new Color(this.Tint.R, this.Tint.G, this.Tint.B, 200);
+                this.Tint = new Color(this.Tint.R, this.Tint.G, this.Tint.B, (byte)200);
             }
 
             if (lifetimer > 200)

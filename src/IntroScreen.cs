@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -45,9 +44,9 @@ namespace StarField
 
         public override void Update(GameTime gameTime)
         {
-            intro1.Tint = new Color(255, 255, 255, alpha1);
-            intro2.Tint = new Color(255, 255, 255, alpha2);
-            intro3.Tint = new Color(255, 255, 255, alpha3);
+            intro1.Tint = new Color(255, 255, 255, (int)alpha1);
+            intro2.Tint = new Color(255, 255, 255, (int)alpha2);
+            intro3.Tint = new Color(255, 255, 255, (int)alpha3);
             if (!musicstarted) //in chain of ifs for timing purposes. hard-coded
             {
                 musicstarted = true;

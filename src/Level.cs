@@ -320,7 +320,7 @@ namespace StarField
             }
             if (levelTextAlpha > 0)
             {
-                Game.MainSpriteBatch.DrawString(levelTextSpriteFont, LevelName, new Vector2(700, 525), new Color(255, 255, 255, levelTextAlpha));
+                Game.MainSpriteBatch.DrawString(levelTextSpriteFont, LevelName, new Vector2(700, 525), new Color(255, 255, 255, (int)levelTextAlpha));
             }
             if (warningVisible)
             {

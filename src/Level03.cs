@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -89,12 +88,12 @@ namespace StarField
       // another event assigns a cue.
       if (!Game.SoundHandler.cue.IsPlaying)
       {
-        if (musicType == Level.MusicType.Normal)
+        if (musicType == MusicType.Normal)
         {
           Game.SoundHandler.cue = Game.SoundHandler.musicSoundBank.GetCue("level2-2");
           Game.SoundHandler.cue.Play();
         }
-        else if (musicType == Level.MusicType.Boss)
+        else if (musicType == MusicType.Boss)
         {
           Game.SoundHandler.cue = Game.SoundHandler.musicSoundBank.GetCue("boss1-2");
           Game.SoundHandler.cue.Play();

@@ -1,8 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using StarField.Entities.ProjectileEntities;
-using StarField.Entities;
 using Microsoft.Xna.Framework.Input;
 
 

@@ -688,7 +688,7 @@ namespace StarField
             }
         }
 
-        public void CheckForCollisions(Entity[] entityList)
+        public void CheckForCollisions(params Entity[] entityList)
         {
             foreach (Entity ent in MainEntityList)
             {
