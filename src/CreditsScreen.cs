@@ -28,9 +28,7 @@ namespace StarField
 
         public void LoadContent()
         {
-            // This path uses "text" while creditsTexture uses "Text". The content loader must find
-            // the same asset for both spellings.
-            Texture2D text = Game.Content.Load<Texture2D>(@"Images\text\credits");
+            Texture2D text = Game.Content.Load<Texture2D>(@"Images\Text\credits");
             slideshow = new Texture2D[12];
             slideshow[0] = Game.Content.Load<Texture2D>(@"Images\Tiles\tile_first");
             slideshow[1] = Game.Content.Load<Texture2D>(@"Images\Tiles\tile_boss01");
