@@ -161,6 +161,20 @@ namespace StarField
 									}
 								}
 							}
+							if (Controls.GetKeyboardControl(player, PlayerAction.FireSpread) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.FireSpread).Value))
+							{
+								if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.FireSpread).Value))
+								{
+									ship.FireSpread();
+								}
+							}
+							if (Controls.GetKeyboardControl(player, PlayerAction.Invincibility) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Invincibility).Value))
+							{
+								if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Invincibility).Value))
+								{
+									ship.MakeInvincible(!ship.IsInvincible);
+								}
+							}
 							if (Controls.GetKeyboardControl(player, PlayerAction.Start) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Start).Value))
 							{
 								if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Start).Value))

@@ -8,7 +8,7 @@ namespace StarField
         /// </summary>
         static void Main(string[] args)
         {
-            using (StarFieldGame game = new StarFieldGame())
+            using (StarFieldGame game = new StarFieldGame(args))
             {
                 game.Run();
             }

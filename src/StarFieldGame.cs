@@ -42,6 +42,7 @@ namespace StarField
         public Entity WhiteScreen;
         public Entity BlackScreen;
         private int gameOverCounter;
+        private int bossFight;
 
         public SpriteBatch MainSpriteBatch
         {
@@ -122,8 +123,16 @@ namespace StarField
         public bool paused = false;
         public Rectangle ScreenBoundary;
 
-        public StarFieldGame()
+        /// <summary>
+        /// A number from 1 to 7 as the first argument makes StartGame start that boss fight in
+        /// place of Level01.
+        /// </summary>
+        public StarFieldGame(string[] args)
         {
+            if (args.Length > 0)
+            {
+                bossFight = int.Parse(args[0]);
+            }
             graphics = new GraphicsDeviceManager(this);
             Content.RootDirectory = "Content";
             // Logical resolution used for layout, separate from the back buffer size in
@@ -166,7 +175,9 @@ namespace StarField
             mainMenu = new MainMenu(this);
             difficultyMenu = new DifficultyMenu(this);
             inGameMenu = new InGameMenu(this);
-            // Lives are not reset here; StartGame sets them from the chosen difficulty.
+            // Every player starts at 0 lives, which counts as out; StartGame sets lives from the
+            // chosen difficulty for the players who join.
+            lives1 = lives2 = lives3 = lives4 = 0;
             numPlayers = 1;
 
             if (!firsttime)
@@ -193,6 +204,7 @@ namespace StarField
             rumbleTimer1 = rumbleTimer2 = rumbleTimer3 = rumbleTimer4 = 0;
             rumbleTimerInterval1 = rumbleTimerInterval2 = rumbleTimerInterval3 = rumbleTimerInterval4 = 0;
             contentHandler.LoadAllContent();            
+            EndLevelScreen.Initialize();
             mainMenu.LoadContent();
             difficultyMenu.LoadContent();
 
@@ -791,7 +803,17 @@ namespace StarField
                 lives4 = startlives;
             
 
-            StartLevel(new Level01(this, NumPlayers));
+            switch (bossFight)
+            {
+                case 1: StartLevel(new BossFight01(this, NumPlayers)); break;
+                case 2: StartLevel(new BossFight02(this, NumPlayers)); break;
+                case 3: StartLevel(new BossFight03(this, NumPlayers)); break;
+                case 4: StartLevel(new BossFight04(this, NumPlayers)); break;
+                case 5: StartLevel(new BossFight05(this, NumPlayers)); break;
+                case 6: StartLevel(new BossFight06(this, NumPlayers)); break;
+                case 7: StartLevel(new BossFight07(this, NumPlayers)); break;
+                default: StartLevel(new Level01(this, NumPlayers)); break;
+            }
         }
 
        
