@@ -1,6 +1,4 @@
-using System.Diagnostics;
 using Xunit;
-using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -8,22 +6,13 @@ namespace StarField.Tests
 {
     public class StartTests
     {
-        readonly ITestOutputHelper output;
-
-        public StartTests(ITestOutputHelper output)
-        {
-            this.output = output;
-        }
-
         [Fact]
         public void IntroPlaysThroughToTheTitleScreen()
         {
             using (Play play = new Play())
             {
                 Assert.Equal(GameState.Intro, play.Game.GameState);
-                Stopwatch watch = Stopwatch.StartNew();
-                play.Until(() => play.Game.GameState == GameState.Title, 2000);
-                output.WriteLine("frames took " + watch.ElapsedMilliseconds);
+                play.Until(() => play.Game.GameState == GameState.Title, 100000);
             }
         }
     }

@@ -1,0 +1,121 @@
+using System;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace StarField.Tests
+{
+    /// <summary>
+    /// Each level and boss fight played to its end by player one on Easy, drawing every tenth
+    /// frame to keep the run short.
+    /// </summary>
+    public class LevelTests
+    {
+        const int Minutes = 60 * 60;
+
+        static Play StartGame(params string[] args)
+        {
+            Play play = new Play(args);
+            play.Until(() => play.Game.GameState == GameState.Title, 100000);
+            play.Press(Keys.Enter);
+            play.Press(Keys.Enter);
+            play.Press(Keys.W);
+            play.Press(Keys.Enter);
+            play.DrawEvery = 10;
+            return play;
+        }
+
+        /// <summary>
+        /// Starts level n as StartNextLevel does, once the level before has cleared the screen.
+        /// </summary>
+        static Play StartLevel(int n)
+        {
+            Play play = StartGame();
+            StarFieldGame game = play.Game;
+            if (n > 1)
+            {
+                game.MainEntityList.Clear();
+                Type level = typeof(StarFieldGame).Assembly.GetType("StarField.Level0" + n);
+                game.StartLevel((Level)Activator.CreateInstance(level, game, game.NumPlayers));
+            }
+            return play;
+        }
+
+        /// <summary>
+        /// Fights to the end-of-level screen, which lists player one's results, and takes Enter
+        /// to the next level.
+        /// </summary>
+        static void FinishLevel(Play play, string levelName, Type next)
+        {
+            StarFieldGame game = play.Game;
+            play.Fight(() => game.GameState == GameState.EndLevel, 15 * Minutes);
+            Assert.Equal(levelName, game.CurrentLevel.LevelName.ToUpper());
+            Assert.True(game.ship.EnemiesKilled > 0);
+            Assert.True(game.ship.ShotsFired > 0);
+            play.DrawEvery = 1;
+            play.Frames(10);
+            play.Press(Keys.Enter);
+            if (next != null)
+            {
+                Assert.IsType(next, game.CurrentLevel);
+                Assert.Equal(GameState.Normal, game.GameState);
+            }
+        }
+
+        [Theory]
+        [InlineData(1, typeof(Level02))]
+        [InlineData(2, typeof(Level03))]
+        [InlineData(3, typeof(Level04))]
+        [InlineData(4, typeof(Level05))]
+        [InlineData(5, typeof(Level06))]
+        [InlineData(6, typeof(Level07))]
+        [InlineData(7, typeof(Level08))]
+        public void LevelRunsToItsEndScreen(int n, Type next)
+        {
+            using (Play play = StartLevel(n))
+            {
+                FinishLevel(play, "LEVEL " + n, next);
+            }
+        }
+
+        [Fact]
+        public void LevelEightMovesOnToLevelNine()
+        {
+            using (Play play = StartLevel(8))
+            {
+                play.Fight(() => play.Game.CurrentLevel is Level09, 15 * Minutes);
+                Assert.Equal(GameState.Normal, play.Game.GameState);
+            }
+        }
+
+        [Fact]
+        public void LevelNineEndsWithTheCreditsAndTheIntro()
+        {
+            using (Play play = StartLevel(9))
+            {
+                StarFieldGame game = play.Game;
+                FinishLevel(play, "LEVEL ?", null);
+                Assert.Equal(GameState.Credits, game.GameState);
+                play.DrawEvery = 10;
+                play.Until(() => game.GameState == GameState.Intro, 10 * Minutes);
+                Assert.Null(game.CurrentLevel);
+            }
+        }
+
+        [Theory]
+        [InlineData("1", typeof(BossFight01), typeof(Level02))]
+        [InlineData("2", typeof(BossFight02), typeof(Level03))]
+        [InlineData("3", typeof(BossFight03), typeof(Level04))]
+        [InlineData("4", typeof(BossFight04), typeof(Level05))]
+        [InlineData("5", typeof(BossFight05), typeof(Level06))]
+        [InlineData("6", typeof(BossFight06), typeof(Level07))]
+        [InlineData("7", typeof(BossFight07), typeof(Level08))]
+        public void BossFightFromTheFirstArgumentRunsToItsEndScreen(string arg, Type fight, Type next)
+        {
+            using (Play play = StartGame(arg))
+            {
+                Assert.IsType(fight, play.Game.CurrentLevel);
+                FinishLevel(play, "LEVEL " + arg, next);
+            }
+        }
+    }
+}
