@@ -222,6 +222,7 @@ namespace StarField
                     p1.Speed = Speed + 3;
                     p2.Speed = Speed + 3;
                     p3.Speed = Speed + 3;
+                    p1.Shooter = p2.Shooter = p3.Shooter = this;
                     Game.entitiesToBeCreated.Add(p1);
                     Game.entitiesToBeCreated.Add(p2);
                     Game.entitiesToBeCreated.Add(p3);

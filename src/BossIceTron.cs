@@ -310,6 +310,7 @@ namespace StarField
                                 int dir = 180 + i * 20;
                                 Projectile bullet = new Projectile(Game, Game.contentHandler.EnemyBullet, new Point(head.Position.X + head.Size.Width / 2, head.Rectangle.Bottom - 100), dir, new Size(16, 16), 6);
                                 bullet.Speed = 5;
+                                bullet.Shooter = this;
                                 Game.entitiesToBeCreated.Add(bullet);
                             }
                             Game.SoundHandler.soundBank.PlayCue("LASER2");

@@ -62,9 +62,10 @@ namespace StarField
             #endregion
 
             PolygonCollision = true;
-            // Shrinks the hit box by 50 pixels from the top left and by 50 in width and height.
-            // The right and bottom edges therefore sit 100 pixels inside the sprite edges.
+            // Shrinks the hit box by 50 pixels from the top left and by 50 in width and height,
+            // with the offset kept so the box follows the boss as it moves.
             CollisionRectangle = new Rectangle(Rectangle.X + 50, Rectangle.Y + 50, Rectangle.Width - 50, Rectangle.Height - 50);
+            collisionRectangleOffset = new Point(50, 50);
 
             HasBounds = false;
         }

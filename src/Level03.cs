@@ -55,8 +55,11 @@ namespace StarField
       planet.Size = new Size((int)(planet.Size.Width * aspect), planet.Size.Height);
 
 
-      // Only the planet goes into the front scenery list.
+      // Only the planet goes into the front scenery list; the galaxies drift behind it.
       FrontSceneryList.Add(planet);
+      BackSceneryList.Add(galaxy01);
+      BackSceneryList.Add(galaxy02);
+      BackSceneryList.Add(galaxy03);
 
       // The galaxies drift at half speed.
       galaxy01.Speed = 0.5f;
