@@ -26,6 +26,9 @@ namespace Microsoft.Xna.Framework.Graphics
             spriteBatch.Begin(sortMode, blendState, null, null, null, null, transformMatrix);
         }
 
+        /// <summary>
+        /// XNA 4.0 has no effect-wide begin and end; each pass is applied on its own.
+        /// </summary>
         public static void Begin(this Effect effect)
         {
         }
