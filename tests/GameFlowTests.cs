@@ -118,6 +118,7 @@ namespace StarField.Tests
 
                 StartGame(play, 1);
                 Assert.Equal(1, game.NumPlayers);
+                Assert.NotNull(game.EndLevelScreen.victoryCue);
                 play.DrawEvery = 10;
                 play.Fight(() => game.GameState == GameState.EndLevel, 60 * 300);
                 play.DrawEvery = 1;

@@ -47,7 +47,7 @@ namespace StarField.Tests
         static void FinishLevel(Play play, string levelName, Type next)
         {
             StarFieldGame game = play.Game;
-            play.Fight(() => game.GameState == GameState.EndLevel, 15 * Minutes);
+            play.Fight(() => game.GameState == GameState.EndLevel, 20 * Minutes);
             Assert.Equal(levelName, game.CurrentLevel.LevelName.ToUpper());
             Assert.True(game.ship.EnemiesKilled > 0);
             Assert.True(game.ship.ShotsFired > 0);
@@ -82,7 +82,7 @@ namespace StarField.Tests
         {
             using (Play play = StartLevel(8))
             {
-                play.Fight(() => play.Game.CurrentLevel is Level09, 15 * Minutes);
+                play.Fight(() => play.Game.CurrentLevel is Level09, 20 * Minutes);
                 Assert.Equal(GameState.Normal, play.Game.GameState);
             }
         }

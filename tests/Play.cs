@@ -88,7 +88,7 @@ namespace StarField.Tests
                     continue;
                 }
                 target += step;
-                if (target < 350 || target > 1500)
+                if (target < 500 || target > 1400)
                 {
                     step = -step;
                 }
