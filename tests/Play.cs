@@ -30,7 +30,7 @@ namespace StarField.Tests
         }
 
         /// <summary>
-        /// Runs count frames with the given keys held, drawing every drawEvery-th frame.
+        /// Runs count frames with the given keys held, drawing one frame in every DrawEvery.
         /// </summary>
         public void Frames(int count, params Keys[] held)
         {
