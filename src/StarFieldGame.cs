@@ -125,13 +125,13 @@ namespace StarField
 
         /// <summary>
         /// A number from 1 to 7 as the first argument makes StartGame start that boss fight in
-        /// place of Level01.
+        /// place of Level01; any other argument starts Level01.
         /// </summary>
         public StarFieldGame(string[] args)
         {
             if (args.Length > 0)
             {
-                bossFight = int.Parse(args[0]);
+                int.TryParse(args[0], out bossFight);
             }
             graphics = new GraphicsDeviceManager(this);
             Content.RootDirectory = "Content";

@@ -117,5 +117,14 @@ namespace StarField.Tests
                 FinishLevel(play, "LEVEL " + arg, next);
             }
         }
+
+        [Fact]
+        public void FirstArgumentThatIsNotANumberStartsLevelOne()
+        {
+            using (Play play = StartGame("x"))
+            {
+                Assert.IsType<Level01>(play.Game.CurrentLevel);
+            }
+        }
     }
 }
