@@ -55,7 +55,8 @@ namespace StarField
             timer += gameTime.ElapsedGameTime.TotalMilliseconds;
 
             List<BehaviorTimer> markedForDeath = new List<BehaviorTimer>();
-            foreach (BehaviorTimer bt in behaviorTimerList)
+            // The list is walked from a copy, so a delegate may add or clear behaviors.
+            foreach (BehaviorTimer bt in behaviorTimerList.ToArray())
             {
                 // A timer that is already due runs on the next update. Due behaviors run in the
                 // order they were added.
@@ -66,8 +67,7 @@ namespace StarField
                 }
             }
              
-            // Removal comes after the loop so the list is not changed while it is being walked. A
-            // behavior added by a delegate during the loop would make the foreach throw.
+            // Removal comes after the loop so the list is not changed while it is being walked.
             foreach (BehaviorTimer bt in markedForDeath)
             {
                 behaviorTimerList.Remove(bt);

@@ -80,7 +80,7 @@ namespace StarField
             this.alpha = 255;
             this.isFighting = false;
 
-            this.Collidable = true;
+            this.Collidable = false;
             this.DestroysPlayerWithCollision = true;
             rand = new Random();
             gun = new Gun(Game, this.arms, this);
@@ -363,7 +363,7 @@ namespace StarField
                     if (isDamaging)
                     {
                         Game.MainSpriteBatch.End();
-                        Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
+                        Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
                         fx.CurrentTechnique = fx.Techniques["myEffect"];
                         fx.Begin();
                         fx.CurrentTechnique.Passes[0].Begin();
@@ -398,7 +398,7 @@ namespace StarField
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(opacity);
                 effect.CurrentTechnique = effect.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
                 effect.Begin();
                 effect.CurrentTechnique.Passes[0].Begin();
 
@@ -420,7 +420,7 @@ namespace StarField
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(opacity);
                 effect.CurrentTechnique = effect.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
                 effect.Begin();
                 effect.CurrentTechnique.Passes[0].Begin();
 

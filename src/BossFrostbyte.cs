@@ -425,7 +425,7 @@ namespace StarField
 
                 this.Game.MainSpriteBatch.Begin(
                            SpriteBlendMode.AlphaBlend,
-                           SpriteSortMode.Deferred,
+                           SpriteSortMode.Immediate,
                            SaveStateMode.SaveState,
                            Matrix.CreateScale(this.Game.ScreenResolution.Width / 1920f, this.Game.ScreenResolution.Height / 1200f, 1f));
 
@@ -462,7 +462,7 @@ namespace StarField
 
                 this.Game.MainSpriteBatch.Begin(
                            SpriteBlendMode.AlphaBlend,
-                           SpriteSortMode.Deferred,
+                           SpriteSortMode.Immediate,
                            SaveStateMode.SaveState,
                            Matrix.CreateScale(this.Game.ScreenResolution.Width / 1920f, this.Game.ScreenResolution.Height / 1200f, 1f));
 
@@ -589,10 +589,11 @@ namespace StarField
                     this.boss.iceballcount--;
                 }
 
-                // Expiry after 300 frames removes the ball without decrementing the boss count.
+                // Expiry after 300 frames removes the ball and releases its slot too.
                 if (this.lifetimer == 300)
                 {
                     this.Game.entitiesToBeRemoved.Add(this);
+                    this.boss.iceballcount--;
                 }
 
                 this.lifetimer++;
@@ -616,7 +617,8 @@ namespace StarField
 
             public override void Collide(Entity collidesWith)
             {
-                if (collidesWith is Ship)
+                // Collide comes twice a frame for a touching pair, so the slot is released once.
+                if (collidesWith is Ship && !this.Game.entitiesToBeRemoved.Contains(this))
                 {
                     this.Game.entitiesToBeRemoved.Add(this);
                     this.boss.iceballcount--;

@@ -87,7 +87,7 @@ namespace StarField
             this.alpha = 255;
             this.isFighting = false;
 
-            this.Collidable = true;
+            this.Collidable = false;
             this.DestroysPlayerWithCollision = true;
             rand = new Random();
         }
@@ -317,7 +317,7 @@ namespace StarField
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(opacity);
                 effect.CurrentTechnique = effect.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
                 effect.Begin();
                 effect.CurrentTechnique.Passes[0].Begin();
 
@@ -339,7 +339,7 @@ namespace StarField
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(opacity);
                 effect.CurrentTechnique = effect.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Microsoft.Xna.Framework.Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
                 effect.Begin();
                 effect.CurrentTechnique.Passes[0].Begin();
 

@@ -138,9 +138,12 @@ namespace StarField
                 behaviorCounter += 1;
             }
 
-            // Horizontal sway, speed swinging between -0.5 and 0.5 with a period of about 2π·500
-            // ms, roughly 3.1 s.
-            Speed = ((float)Math.Sin(gameTime.TotalGameTime.TotalMilliseconds / 500)) / 2;
+            // Horizontal sway until the boss dies, speed swinging between -0.5 and 0.5 with a
+            // period of about 2π·500 ms, roughly 3.1 s.
+            if (bossBehavior != BossBehavior.Dying)
+            {
+                Speed = ((float)Math.Sin(gameTime.TotalGameTime.TotalMilliseconds / 500)) / 2;
+            }
 
             base.Update(gameTime);
 
@@ -443,7 +446,7 @@ namespace StarField
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(fadeVal);
                 effect.CurrentTechnique = effect.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(((float)Game.ScreenResolution.Width) / 1920f, ((float)Game.ScreenResolution.Height) / 1200f, 1));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(((float)Game.ScreenResolution.Width) / 1920f, ((float)Game.ScreenResolution.Height) / 1200f, 1));
                 effect.Begin();
                 effect.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(
@@ -478,7 +481,7 @@ namespace StarField
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(fadeVal);
                 effect.CurrentTechnique = effect.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(((float)Game.ScreenResolution.Width) / 1920f, ((float)Game.ScreenResolution.Height) / 1200f, 1));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(((float)Game.ScreenResolution.Width) / 1920f, ((float)Game.ScreenResolution.Height) / 1200f, 1));
                 effect.Begin();
                 effect.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(

@@ -306,7 +306,7 @@ namespace StarField
                 Effect e = Game.Content.Load<Effect>("Effects\\hlsl");
                 e.Parameters[0].SetValue(opacity);
                 e.CurrentTechnique = e.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920f, (float)Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920f, (float)Game.ScreenResolution.Height / 1200f, 1f));
                 e.Begin();
                 e.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(silhouette, Rectangle, Tint);
@@ -327,7 +327,7 @@ namespace StarField
                 Effect e = Game.Content.Load<Effect>("Effects\\hlsl");
                 e.Parameters[0].SetValue(opacity);
                 e.CurrentTechnique = e.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920f, (float)Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920f, (float)Game.ScreenResolution.Height / 1200f, 1f));
                 e.Begin();
                 e.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(Textures2D[0], Rectangle, Tint);

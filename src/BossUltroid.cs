@@ -360,7 +360,7 @@ namespace StarField
                 fade.CurrentTechnique = fade.Techniques["opacity"];
 
                 // The scale maps the 1920 by 1200 design size to the real screen resolution.
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920.0f, Game.ScreenResolution.Height / 1200.0f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920.0f, Game.ScreenResolution.Height / 1200.0f, 1f));
                 fade.Begin();
                 fade.CurrentTechnique.Passes[0].Begin();
 
@@ -383,7 +383,7 @@ namespace StarField
                 Effect fade = Game.Content.Load<Effect>("Effects\\hlsl");
                 fade.Parameters[0].SetValue(fadeVariable);
                 fade.CurrentTechnique = fade.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920.0f, Game.ScreenResolution.Height / 1200.0f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920.0f, Game.ScreenResolution.Height / 1200.0f, 1f));
                 fade.Begin();
                 fade.CurrentTechnique.Passes[0].Begin();
 

@@ -54,7 +54,7 @@ namespace StarField {
 			alpha = 255;
 			isFighting = false;
 
-			Collidable = true;
+			Collidable = false;
 			DestroysPlayerWithCollision = true;
 
 			rand = new Random();

@@ -306,7 +306,7 @@ namespace StarField
                 Effect opacityTest = Game.Content.Load<Effect>(@"Effects\hlsl");
                 opacityTest.Parameters[0].SetValue(opacity);
                 opacityTest.CurrentTechnique = opacityTest.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
                 opacityTest.Begin();
                 opacityTest.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(silhouette, Rectangle, Tint);
@@ -328,7 +328,7 @@ namespace StarField
                 Effect opacityTest = Game.Content.Load<Effect>(@"Effects\hlsl");
                 opacityTest.Parameters[0].SetValue(floattOpacity);
                 opacityTest.CurrentTechnique = opacityTest.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
                 opacityTest.Begin();
                 opacityTest.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(Textures2D[0], Rectangle, Tint);

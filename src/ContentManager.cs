@@ -404,15 +404,11 @@ namespace StarField
             }
         }
 
-        /// <summary>
-        /// The check here reads bossZetaBlack, not bossZeta. The getter returns bossZeta without
-        /// testing it, so it can return null when bossZetaBlack is loaded and bossZeta is not.
-        /// </summary>
         public Texture2D BossZeta
         {
             get
             {
-                if (bossZetaBlack == null) throw new ContentNotLoadedException("bossZeta");
+                if (bossZeta == null) throw new ContentNotLoadedException("bossZeta");
                 return bossZeta;
             }
         }

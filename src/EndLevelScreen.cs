@@ -22,9 +22,11 @@ namespace StarField
 		}
 		public override void Update(Microsoft.Xna.Framework.GameTime gameTime)
 		{
-			// Guarded so the cue starts once per screen rather than every frame.
+			// Guarded so the cue starts once per screen rather than every frame. A played cue
+			// cannot be played again, so each screen gets a new one.
 			if (!musicStarted)
 			{
+				victoryCue = Game.SoundHandler.musicSoundBank.GetCue("leveldoneshort");
 				victoryCue.Play();
 				musicStarted = true;
 			}

@@ -146,6 +146,7 @@ namespace StarField
                 Game.SoundHandler.soundBank.PlayCue(@"scrape");
                 // Every hit restarts the flash for four updates.
                 damageInterval = 4;
+                damageCounter = 0;
                 health -= damage;
                 // Health is floored at zero so the health <= 0 check and tint ratio never see
                 // negatives.
@@ -158,7 +159,7 @@ namespace StarField
             if (isDamaging)
             {
                 Game.MainSpriteBatch.End();
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState,
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState,
                     Matrix.CreateScale(Game.ScreenResolution.Width / 1920.0f, Game.ScreenResolution.Height / 1200.0f, 1.0f));
                 fx.CurrentTechnique = fx.Techniques["myEffect"];                
                 fx.Begin();
@@ -167,7 +168,7 @@ namespace StarField
             else if (this is IceRounder)
             {
                 Game.MainSpriteBatch.End();
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState,
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState,
                     Matrix.CreateScale(Game.ScreenResolution.Width / 1920.0f, Game.ScreenResolution.Height / 1200.0f, 1.0f));               
                 fx.CurrentTechnique = fx.Techniques["brighter"];
                 fx.Begin();

@@ -58,7 +58,7 @@ namespace StarField
                 eTimer.Update(gameTime);
                 // Each time a timer fires, the next queued enemy launches. Reset then starts the
                 // next wait, so enemies in a sequence appear one interval apart.
-                if (eTimer.TimeReached)
+                if (eTimer.TimeReached && eTimer.EnemyList.Count > 0)
                 {
                     LaunchEnemy(eTimer.EnemyList[0]);
                     eTimer.EnemyList.Remove(eTimer.EnemyList[0]);

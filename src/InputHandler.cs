@@ -114,10 +114,10 @@ namespace StarField
 								{
 									ship.Move(Direction.Down, true);
 								}
-								// Firing starts only on the press edge and stops whenever the
-								// button is up; a pad and keyboard mapped to the same ship can
-								// each stop the other's shooting.
-								if (state7.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
+								// Firing starts only on the press edge and stops once neither A
+								// nor the keyboard fire key is held; with a fire key mapped, the
+								// keyboard check below does the stopping.
+								if (state7.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released && Controls.GetKeyboardControl(player, PlayerAction.Fire) == null)
 								{
 									ship.StopShooting();
 								}
@@ -149,7 +149,7 @@ namespace StarField
 							}
 							if (Controls.GetKeyboardControl(player, PlayerAction.Fire) != null)
 							{
-								if (!state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Fire).Value))
+								if (!state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Fire).Value) && state7.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
 								{
 									ship.StopShooting();
 								}
@@ -215,18 +215,18 @@ namespace StarField
 							// These menu checks read pad one's state regardless of which player is
 							// looping, so with several players they can fire once per player in
 							// the same frame.
-							if (state3.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+							if (state3.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 							{
-								if (this.oldGamepadState1.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Released)
+								if (this.oldGamepadState1.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Released)
 								{
-									this.Game.mainMenu.ChoiceUp();
+									this.Game.inGameMenu.ChoiceToggle();
 								}
 							}
 							if (state3.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 							{
 								if (this.oldGamepadState1.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Released)
 								{
-									this.Game.mainMenu.ChoiceDown();
+									this.Game.inGameMenu.ChoiceToggle();
 								}
 							}
 							// Stick crossings of half deflection act as one menu step: the action
@@ -340,6 +340,7 @@ namespace StarField
 					if ((state3.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
 						|| (state3.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released))
 					{
+						this.Game.NumPlayers = this.Game.mainMenu.SelectedChoice;
 						this.Game.mainMenu.ChoiceSelect();
 					}
 					if (state3.ThumbSticks.Left.Y <= -.5f)

@@ -887,7 +887,7 @@ namespace StarField
 
                     this.EnemyGenerator.LaunchEnemy(triBotL1);
            
-                }, 220000 + i * 5));
+                }, 220000 + i * 5000));
             }
 
 

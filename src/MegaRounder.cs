@@ -54,9 +54,9 @@ namespace StarField
         {
             for (int c = 0; c < amt; c++)
             {
-                // Integer steps of 360 / amt degrees: 16 gives 22, so the ring covers 0 to 330
-                // rather than the full circle.
-                Projectile b = new Projectile(Game, Game.contentHandler.EnemyBullet, new Point((Rectangle.Width / 2) + Rectangle.X, (Rectangle.Height / 2) + Rectangle.Y), (int)(c * (360 / amt)), new Size(8, 8), 5);
+                // Steps of 360 / amt degrees, cut to whole degrees: 16 gives 0, 22, 45 and so on
+                // up to 337, spread over the full circle.
+                Projectile b = new Projectile(Game, Game.contentHandler.EnemyBullet, new Point((Rectangle.Width / 2) + Rectangle.X, (Rectangle.Height / 2) + Rectangle.Y), (int)(c * (360f / amt)), new Size(8, 8), 5);
                 b.Speed = 4f;
 
                 b.Shooter = this;

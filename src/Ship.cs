@@ -296,13 +296,14 @@ namespace StarField
             if (autoPilot)
             {
                 //if we haven't arrived to the destination quite yet
-                if (Position.X != autoPilotPoint.X && Position.Y != autoPilotPoint.Y)
+                if (Position.X != autoPilotPoint.X || Position.Y != autoPilotPoint.Y)
                 {
                     // Degrees from screen position to the target, with Y negated so up is
                     // positive; adding 180 covers targets to the left, since atan only returns -90
-                    // to 90.
+                    // to 90, and targets straight above or below, where the division by zero gives
+                    // atan the opposite sign.
                     double angle = 57.2957795 * (Math.Atan(-1.0 * (Rectangle.Y - autoPilotPoint.Y) / (Rectangle.X - autoPilotPoint.X)));
-                    if (Rectangle.X - autoPilotPoint.X > 0)
+                    if (Rectangle.X - autoPilotPoint.X >= 0)
                     {
                         angle += 180;
                     }
@@ -317,14 +318,14 @@ namespace StarField
                     }
                     else if (Position.X > autoPilotPoint.X)
                     {
-                        if (Position.X - (Math.Cos(angle * (Math.PI / 180))) * Speed < autoPilotPoint.X) X = autoPilotPoint.X;
+                        if (Position.X + (Math.Cos(angle * (Math.PI / 180))) * Speed < autoPilotPoint.X) X = autoPilotPoint.X;
                         else X += (Math.Cos(angle * (Math.PI / 180))) * Speed;
 
                     }
 
                     if (Position.Y < autoPilotPoint.Y)
                     {
-                        if (Position.Y + (Math.Sin(angle * (Math.PI / 180))) * Speed > autoPilotPoint.Y) Y = autoPilotPoint.Y;
+                        if (Position.Y - (Math.Sin(angle * (Math.PI / 180))) * Speed > autoPilotPoint.Y) Y = autoPilotPoint.Y;
                         else Y -= (Math.Sin(angle * (Math.PI / 180))) * Speed;
                     }
                     else if (Position.Y > autoPilotPoint.Y)
@@ -586,7 +587,7 @@ namespace StarField
                 Game.MainSpriteBatch.End();
                 // The sprite batch is restarted so the effect applies to the ship alone, keeping
                 // the 1920x1200 scaling the game uses.
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1));
 
                 fx.CurrentTechnique = fx.Techniques["myEffect"];
                 fx.Begin();

@@ -89,7 +89,7 @@ namespace StarField
             foreach (Star spr in markedForDeath)
             {
                 starList.Remove(spr);
-                Dispose(true);
+                spr.Dispose();
             }
 
             base.Update(gameTime);

@@ -207,6 +207,7 @@ namespace StarField
             EndLevelScreen.Initialize();
             mainMenu.LoadContent();
             difficultyMenu.LoadContent();
+            inGameMenu.LoadContent();
 
             IntroScreen = new IntroScreen(this);
             TitleScreen = new TitleScreen(this);
@@ -276,7 +277,11 @@ namespace StarField
                     // Finished explosions are collected first and removed afterwards, because
                     // removing from MainEntityList while enumerating it throws.
                     List<Entity> ToBeRemoved = new List<Entity>();
-                    starField.Update(gameTime);
+                    // The credits update the stars below, once they are set up.
+                    if (this.GameState != GameState.Credits)
+                    {
+                        starField.Update(gameTime);
+                    }
                     foreach (Entity ent in MainEntityList)
                     {
                         ent.Update(gameTime);
@@ -662,18 +667,22 @@ namespace StarField
             if (player.Equals(PlayerIndex.One))
             {
                 rumbleTimerInterval1 = duration;
+                rumbleTimer1 = 0;
             }
             else if (player.Equals(PlayerIndex.Two))
             {
                 rumbleTimerInterval2 = duration;
+                rumbleTimer2 = 0;
             }
             else if (player.Equals(PlayerIndex.Three))
             {
                 rumbleTimerInterval3 = duration;
+                rumbleTimer3 = 0;
             }
             else if (player.Equals(PlayerIndex.Four))
             {
                 rumbleTimerInterval4 = duration;
+                rumbleTimer4 = 0;
             }
         }
 

@@ -35,6 +35,8 @@ namespace StarField
             }
             if (musicStarted && !Game.SoundHandler.cue.IsPlaying)
             {
+                // A finished cue cannot be played again, so a new one is fetched.
+                Game.SoundHandler.cue = Game.SoundHandler.musicSoundBank.GetCue("title");
                 Game.SoundHandler.cue.Play();
             }
 

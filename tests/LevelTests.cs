@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -113,8 +114,100 @@ namespace StarField.Tests
         {
             using (Play play = StartGame(arg))
             {
-                Assert.IsType(fight, play.Game.CurrentLevel);
+                StarFieldGame game = play.Game;
+                Assert.IsType(fight, game.CurrentLevel);
+                Predicate<Entity> isBoss = e => e.GetType().Name.StartsWith("Boss");
+                play.Until(() => game.MainEntityList.Exists(isBoss), 20 * 60);
+                Assert.False(game.MainEntityList.Find(isBoss).Collidable);
                 FinishLevel(play, "LEVEL " + arg, next);
+            }
+        }
+
+        /// <summary>
+        /// A ship moved straight up, or up and then a little to the right, before the fight is
+        /// flown back to its start and stops there, without passing it.
+        /// </summary>
+        [Fact]
+        public void ShipSentBackBeforeAFightStopsAtItsStart()
+        {
+            foreach (int right in new[] { 0, 4 })
+            {
+                using (Play play = StartGame("1"))
+                {
+                    Ship ship = play.Game.ship;
+                    Point start = ship.StartingPosition;
+                    play.Frames(12, Keys.W);
+                    play.Frames(right, Keys.D);
+                    Assert.Equal(new Point(start.X + 10 * right, start.Y - 120), ship.Position);
+                    int minX = ship.Position.X;
+                    int maxY = ship.Position.Y;
+                    play.Until(() =>
+                    {
+                        minX = Math.Min(minX, ship.Position.X);
+                        maxY = Math.Max(maxY, ship.Position.Y);
+                        return ship.Position == start;
+                    }, 300);
+                    Assert.Equal(start.X, minX);
+                    Assert.Equal(start.Y, maxY);
+                }
+            }
+        }
+
+        [Fact]
+        public void LevelSixLaunchesItsTriBotPairsApart()
+        {
+            using (Play play = StartLevel(6))
+            {
+                StarFieldGame game = play.Game;
+                game.ship.MakeInvincible(true);
+                play.DrawEvery = 100;
+                // 13212 frames of 1/60 s end just past 220 s, when the first pair comes in.
+                play.Frames(13212);
+                Assert.Equal(2, game.MainEntityList.FindAll(e => e is TriBot && e.Position.Y < 0).Count);
+            }
+        }
+
+        [Fact]
+        public void IceBallThatExpiresOrHitsGivesBackItsPlace()
+        {
+            using (Play play = StartGame("4"))
+            {
+                StarFieldGame game = play.Game;
+                play.Frames(60);
+                BossFrostbyte boss = new BossFrostbyte(game);
+                BossFrostbyte.IceBall ball = new BossFrostbyte.IceBall(game, new Point(1800, 0), boss);
+                game.entitiesToBeCreated.Add(ball);
+                play.Frames(250);
+                Assert.Contains(ball, game.MainEntityList);
+                Assert.Equal(1, boss.iceballcount);
+                play.Frames(60);
+                Assert.DoesNotContain(ball, game.MainEntityList);
+                Assert.Equal(0, boss.iceballcount);
+
+                ball = new BossFrostbyte.IceBall(game, game.ship.Position, boss);
+                game.entitiesToBeCreated.Add(ball);
+                play.Frames(3);
+                Assert.DoesNotContain(ball, game.MainEntityList);
+                Assert.Equal(0, boss.iceballcount);
+            }
+        }
+
+        /// <summary>
+        /// What a level's events hand on: an empty enemy sequence, and a behavior that adds
+        /// another when it runs.
+        /// </summary>
+        [Fact]
+        public void EmptySequencesAndBehaviorsAddedByBehaviorsRun()
+        {
+            using (Play play = StartGame())
+            {
+                StarFieldGame game = play.Game;
+                game.CurrentLevel.EnemyGenerator.LaunchEnemySequence(new Enemy[0], 10);
+                Behavior behavior = game.ship.Behavior;
+                bool ran = false;
+                behavior.AddBehavior(() => behavior.AddBehavior(() => ran = true, 0), 0);
+                play.Frames(3);
+                Assert.True(ran);
             }
         }
 
