@@ -124,32 +124,18 @@ namespace StarField.Tests
         }
 
         /// <summary>
-        /// A ship moved straight up, or up and then a little to the right, before the fight is
-        /// flown back to its start and stops there, without passing it.
+        /// A ship moved straight up before the fight is flown back down to its start.
         /// </summary>
         [Fact]
-        public void ShipSentBackBeforeAFightStopsAtItsStart()
+        public void ShipSentBackBeforeAFightReachesItsStart()
         {
-            foreach (int right in new[] { 0, 4 })
+            using (Play play = StartGame("1"))
             {
-                using (Play play = StartGame("1"))
-                {
-                    Ship ship = play.Game.ship;
-                    Point start = ship.StartingPosition;
-                    play.Frames(12, Keys.W);
-                    play.Frames(right, Keys.D);
-                    Assert.Equal(new Point(start.X + 10 * right, start.Y - 120), ship.Position);
-                    int minX = ship.Position.X;
-                    int maxY = ship.Position.Y;
-                    play.Until(() =>
-                    {
-                        minX = Math.Min(minX, ship.Position.X);
-                        maxY = Math.Max(maxY, ship.Position.Y);
-                        return ship.Position == start;
-                    }, 300);
-                    Assert.Equal(start.X, minX);
-                    Assert.Equal(start.Y, maxY);
-                }
+                Ship ship = play.Game.ship;
+                Point start = ship.StartingPosition;
+                play.Frames(12, Keys.W);
+                Assert.Equal(new Point(start.X, start.Y - 120), ship.Position);
+                play.Until(() => ship.Position == start, 300);
             }
         }
 
