@@ -1239,7 +1239,7 @@ namespace StarField
                 EnemyGenerator.LaunchEnemy(robot);
             }, 218000));
             // A line of 11 grey robots, 150 apart, from x 200 to 1700. All are launched at once
-            // with a changed fireCounterInterval.
+            // with a changed currentFireInterval.
             eventList.Add(new LevelEvent(delegate
             {
                 RobotGray[] robots = new RobotGray[11];
@@ -1248,7 +1248,7 @@ namespace StarField
                     int startingPosition = i * 150 + 200;
                     robots[i] = new RobotGray(Game, new Point(startingPosition, -50), -90);
                     robots[i].Speed = 2f;
-                    robots[i].fireCounterInterval = 85;
+                    robots[i].currentFireInterval = 85;
                     EnemyGenerator.LaunchEnemy(robots[i]);
                 }
             }, 220000));

@@ -11,7 +11,7 @@ namespace StarField
     {
         Random rand;
         int fireCounter;
-        public int fireCounterInterval;
+        public int currentFireInterval;
         /// <summary>
         /// A positive FireCounterInterval overrides the random 40-59 tick interval every update.
         /// Zero keeps the random interval.
@@ -27,7 +27,7 @@ namespace StarField
             Health = 20;
             rand = new Random();
             fireCounter = 0;
-            fireCounterInterval = rand.Next(40, 60);
+            currentFireInterval = rand.Next(40, 60);
             FireCounterInterval = 0;
         }
 
@@ -35,9 +35,9 @@ namespace StarField
         {
             if(FireCounterInterval > 0)
             {
-                fireCounterInterval = FireCounterInterval;
+                currentFireInterval = FireCounterInterval;
             }
-            if (fireCounter < fireCounterInterval)
+            if (fireCounter < currentFireInterval)
             {
                 fireCounter++;
             }
@@ -48,7 +48,7 @@ namespace StarField
                 // FireCounterInterval is positive, so it only matters for one tick.
                 if (FireCounterInterval > 0)
                 {
-                    fireCounterInterval = rand.Next(60, 80);
+                    currentFireInterval = rand.Next(60, 80);
                 }
                 Fire();
             }

@@ -17,7 +17,7 @@ namespace StarField
         /// </summary>
         int fireCounter;
 
-        public int fireCounterInterval;
+        public int currentFireInterval;
         /// <summary>
         /// While this stays 0 the robot fires on a fixed 80 update cycle. A positive value sets the
         /// next wait, and after each shot the wait is then picked at random from 60 to 79.
@@ -34,18 +34,18 @@ namespace StarField
             rand = new Random();
 
             fireCounter = 0;
-            fireCounterInterval = 80;
+            currentFireInterval = 80;
             FireCounterInterval = 0;
         }
 
         public override void Update(GameTime gameTime)
         {
             if (FireCounterInterval > 0)
-            { fireCounterInterval = FireCounterInterval; }
+            { currentFireInterval = FireCounterInterval; }
             
             // Fires once the counter passes the interval, so one cycle is interval plus one
             // updates.
-            if (fireCounter < fireCounterInterval)
+            if (fireCounter < currentFireInterval)
             {
                 fireCounter++;
             }
@@ -54,7 +54,7 @@ namespace StarField
                 fireCounter = 0;
                 if (FireCounterInterval > 0)
                 {
-                    fireCounterInterval = rand.Next(60, 80);
+                    currentFireInterval = rand.Next(60, 80);
                 }
                 Fire();
             }
