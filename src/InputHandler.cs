@@ -34,53 +34,52 @@ namespace StarField
 		{
 			// Back on pad one exits immediately, in every game state, before any other input is
 			// read.
-			Microsoft.Xna.Framework.Input.GamePadState state = Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.One);
-			if (state.Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+			if (Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.One).Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 			{
 				this.Game.Exit();
 			}
 			// All states are sampled once here so every check in this frame sees the same
 			// snapshot, and the same snapshot becomes the old state below.
-			Microsoft.Xna.Framework.Input.KeyboardState state2 = Microsoft.Xna.Framework.Input.Keyboard.GetState();
-			Microsoft.Xna.Framework.Input.GamePadState state3 = Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.One);
-			Microsoft.Xna.Framework.Input.GamePadState state4 = Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.Two);
-			Microsoft.Xna.Framework.Input.GamePadState state5 = Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.Three);
-			Microsoft.Xna.Framework.Input.GamePadState state6 = Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.Four);
+			Microsoft.Xna.Framework.Input.KeyboardState keyboardState = Microsoft.Xna.Framework.Input.Keyboard.GetState();
+			Microsoft.Xna.Framework.Input.GamePadState gamepadState1 = Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.One);
+			Microsoft.Xna.Framework.Input.GamePadState gamepadState2 = Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.Two);
+			Microsoft.Xna.Framework.Input.GamePadState gamepadState3 = Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.Three);
+			Microsoft.Xna.Framework.Input.GamePadState gamepadState4 = Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.Four);
 			if (this.Game.GameState == GameState.Normal)
 			{
 				// Players map by loop index to pad, ship and PlayerIndex; with NumPlayers above
 				// four the extra iterations keep the pad-one defaults and a null ship.
 				for (int i = 0; i < this.Game.NumPlayers; i++)
 				{
-					Microsoft.Xna.Framework.Input.GamePadState state7 = state3;
-					Microsoft.Xna.Framework.Input.GamePadState state8 = this.oldGamepadState1;
+					Microsoft.Xna.Framework.Input.GamePadState gamepadState = gamepadState1;
+					Microsoft.Xna.Framework.Input.GamePadState oldGamepadState = this.oldGamepadState1;
 					Ship ship = null;
 					Microsoft.Xna.Framework.PlayerIndex player = Microsoft.Xna.Framework.PlayerIndex.One;
 					if (i == 0)
 					{
-						state7 = state3;
-						state8 = this.oldGamepadState1;
+						gamepadState = gamepadState1;
+						oldGamepadState = this.oldGamepadState1;
 						ship = this.Game.ship;
 						player = Microsoft.Xna.Framework.PlayerIndex.One;
 					}
 					if (i == 1)
 					{
-						state7 = state4;
-						state8 = this.oldGamepadState2;
+						gamepadState = gamepadState2;
+						oldGamepadState = this.oldGamepadState2;
 						ship = this.Game.ship2;
 						player = Microsoft.Xna.Framework.PlayerIndex.Two;
 					}
 					if (i == 2)
 					{
-						state7 = state5;
-						state8 = this.oldGamepadState3;
+						gamepadState = gamepadState3;
+						oldGamepadState = this.oldGamepadState3;
 						ship = this.Game.ship3;
 						player = Microsoft.Xna.Framework.PlayerIndex.Three;
 					}
 					if (i == 3)
 					{
-						state7 = state6;
-						state8 = this.oldGamepadState4;
+						gamepadState = gamepadState4;
+						oldGamepadState = this.oldGamepadState4;
 						ship = this.Game.ship4;
 						player = Microsoft.Xna.Framework.PlayerIndex.Four;
 					}
@@ -92,38 +91,38 @@ namespace StarField
 						// pausing has to come from another player.
 						if (ship.IsAlive && ship.CanMove)
 						{
-							if (state7.IsConnected)
+							if (gamepadState.IsConnected)
 							{
 								// Stick Y is negated because the thumbstick reports up as positive
 								// while screen Y grows downward.
-								ship.JoystickMove(state7.ThumbSticks.Left.X, -1f * state7.ThumbSticks.Left.Y);
+								ship.JoystickMove(gamepadState.ThumbSticks.Left.X, -1f * gamepadState.ThumbSticks.Left.Y);
 
-								if (state7.DPad.Left == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+								if (gamepadState.DPad.Left == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 								{
 									ship.Move(Direction.Left, true);
 								}
-								if (state7.DPad.Right == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+								if (gamepadState.DPad.Right == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 								{
 									ship.Move(Direction.Right, true);
 								}
-								if (state7.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+								if (gamepadState.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 								{
 									ship.Move(Direction.Up, true);
 								}
-								if (state7.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+								if (gamepadState.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 								{
 									ship.Move(Direction.Down, true);
 								}
 								// Firing starts only on the press edge and stops once neither A
 								// nor the keyboard fire key is held; with a fire key mapped, the
 								// keyboard check below does the stopping.
-								if (state7.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released && Controls.GetKeyboardControl(player, PlayerAction.Fire) == null)
+								if (gamepadState.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released && Controls.GetKeyboardControl(player, PlayerAction.Fire) == null)
 								{
 									ship.StopShooting();
 								}
-								if (state7.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+								if (gamepadState.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 								{
-									if (state8.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
+									if (oldGamepadState.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
 									{
 										ship.StartShooting();
 									}
@@ -131,29 +130,29 @@ namespace StarField
 							}
 							// A player's keyboard action may be unmapped (null), so each lookup is
 							// checked before IsKeyDown.
-							if (Controls.GetKeyboardControl(player, PlayerAction.Up) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Up).Value))
+							if (Controls.GetKeyboardControl(player, PlayerAction.Up) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Up).Value))
 							{
 								ship.Move(Direction.Up, true);
 							}
-							if (Controls.GetKeyboardControl(player, PlayerAction.Down) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Down).Value))
+							if (Controls.GetKeyboardControl(player, PlayerAction.Down) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Down).Value))
 							{
 								ship.Move(Direction.Down, true);
 							}
-							if (Controls.GetKeyboardControl(player, PlayerAction.Left) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Left).Value))
+							if (Controls.GetKeyboardControl(player, PlayerAction.Left) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Left).Value))
 							{
 								ship.Move(Direction.Left, true);
 							}
-							if (Controls.GetKeyboardControl(player, PlayerAction.Right) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Right).Value))
+							if (Controls.GetKeyboardControl(player, PlayerAction.Right) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Right).Value))
 							{
 								ship.Move(Direction.Right, true);
 							}
 							if (Controls.GetKeyboardControl(player, PlayerAction.Fire) != null)
 							{
-								if (!state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Fire).Value) && state7.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
+								if (!keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Fire).Value) && gamepadState.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
 								{
 									ship.StopShooting();
 								}
-								if (state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Fire).Value))
+								if (keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Fire).Value))
 								{
 									if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Fire).Value))
 									{
@@ -161,36 +160,36 @@ namespace StarField
 									}
 								}
 							}
-							if (Controls.GetKeyboardControl(player, PlayerAction.FireSpread) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.FireSpread).Value))
+							if (Controls.GetKeyboardControl(player, PlayerAction.FireSpread) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.FireSpread).Value))
 							{
 								if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.FireSpread).Value))
 								{
 									ship.FireSpread();
 								}
 							}
-							if (Controls.GetKeyboardControl(player, PlayerAction.Invincibility) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Invincibility).Value))
+							if (Controls.GetKeyboardControl(player, PlayerAction.Invincibility) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Invincibility).Value))
 							{
 								if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Invincibility).Value))
 								{
 									ship.MakeInvincible(!ship.IsInvincible);
 								}
 							}
-							if (Controls.GetKeyboardControl(player, PlayerAction.Start) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Start).Value))
+							if (Controls.GetKeyboardControl(player, PlayerAction.Start) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Start).Value))
 							{
 								if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Start).Value))
 								{
 									this.Game.Pause();
 								}
 							}
-							if (state7.IsConnected)
+							if (gamepadState.IsConnected)
 							{
 								// Y toggles invincibility on the press edge only, otherwise
 								// holding it would flip the state every frame.
-								if (state7.Buttons.Y == Microsoft.Xna.Framework.Input.ButtonState.Pressed && state8.Buttons.Y == Microsoft.Xna.Framework.Input.ButtonState.Released)
+								if (gamepadState.Buttons.Y == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState.Buttons.Y == Microsoft.Xna.Framework.Input.ButtonState.Released)
 								{
 									ship.MakeInvincible(!ship.IsInvincible);
 								}
-								if (state7.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed && state8.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released)
+								if (gamepadState.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released)
 								{
 									this.Game.Pause();
 								}
@@ -199,15 +198,15 @@ namespace StarField
 					}
 					else
 					{
-						if (state7.IsConnected)
+						if (gamepadState.IsConnected)
 						{
-							if (state7.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed && state8.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released)
+							if (gamepadState.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released)
 							{
 								this.Game.inGameMenu.MakeSelection();
 							}
-							if (state7.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+							if (gamepadState.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 							{
-								if (state8.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
+								if (oldGamepadState.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
 								{
 									this.Game.inGameMenu.MakeSelection();
 								}
@@ -215,14 +214,14 @@ namespace StarField
 							// These menu checks read pad one's state regardless of which player is
 							// looping, so with several players they can fire once per player in
 							// the same frame.
-							if (state3.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+							if (gamepadState1.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 							{
 								if (this.oldGamepadState1.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Released)
 								{
 									this.Game.inGameMenu.ChoiceToggle();
 								}
 							}
-							if (state3.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+							if (gamepadState1.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 							{
 								if (this.oldGamepadState1.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Released)
 								{
@@ -232,14 +231,14 @@ namespace StarField
 							// Stick crossings of half deflection act as one menu step: the action
 							// fires only on the frame the stick passes the threshold, e.g. -0.3
 							// then -0.6 triggers, -0.6 then -0.7 does not.
-							if (state3.ThumbSticks.Left.Y <= -.5f)
+							if (gamepadState1.ThumbSticks.Left.Y <= -.5f)
 							{
 								if (oldGamepadState1.ThumbSticks.Left.Y > -.5f)
 								{
 									this.Game.inGameMenu.ChoiceToggle();
 								}
 							}
-							if (state3.ThumbSticks.Left.Y >= .5f)
+							if (gamepadState1.ThumbSticks.Left.Y >= .5f)
 							{
 								if (oldGamepadState1.ThumbSticks.Left.Y < .5f)
 								{
@@ -248,21 +247,21 @@ namespace StarField
 							}
 						}
 						// Up and Down both just toggle, implying the in-game menu has two choices.
-						if (Controls.GetKeyboardControl(player, PlayerAction.Up) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Up).Value))
+						if (Controls.GetKeyboardControl(player, PlayerAction.Up) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Up).Value))
 						{
 							if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Up).Value))
 							{
 								this.Game.inGameMenu.ChoiceToggle();
 							}
 						}
-						if (Controls.GetKeyboardControl(player, PlayerAction.Down) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Down).Value))
+						if (Controls.GetKeyboardControl(player, PlayerAction.Down) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Down).Value))
 						{
 							if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Down).Value))
 							{
 								this.Game.inGameMenu.ChoiceToggle();
 							}
 						}
-						if (Controls.GetKeyboardControl(player, PlayerAction.Start) != null && state2.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Start).Value))
+						if (Controls.GetKeyboardControl(player, PlayerAction.Start) != null && keyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Start).Value))
 						{
 							if (!this.oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(player, PlayerAction.Start).Value))
 							{
@@ -274,7 +273,7 @@ namespace StarField
 			}
 			else if (this.Game.GameState == GameState.EndLevel)
 			{
-				if (state3.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+				if (gamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 				{
 					if (oldGamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released)
 					{
@@ -286,7 +285,7 @@ namespace StarField
 				}
 				// The Start key for player one is used without a null check here and in the title
 				// menus, so it must always be mapped.
-				if (state2.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
+				if (keyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
 				{
 					if (this.oldKeyboardState.IsKeyUp(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
 					{
@@ -299,21 +298,21 @@ namespace StarField
 			{
 				if (this.Game.mainMenu.IsActive)
 				{
-					if (state2.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Down).Value))
+					if (keyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Down).Value))
 					{
 						if (!oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Down).Value))
 						{
 							this.Game.mainMenu.ChoiceDown();
 						}
 					}
-					if (state2.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Up).Value))
+					if (keyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Up).Value))
 					{
 						if (!oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Up).Value))
 						{
 							this.Game.mainMenu.ChoiceUp();
 						}
 					}
-					if (state2.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
+					if (keyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
 					{
 						if (!oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
 						{
@@ -323,34 +322,34 @@ namespace StarField
 							this.Game.mainMenu.ChoiceSelect();
 						}
 					}
-					if (state3.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+					if (gamepadState1.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 					{
 						if (oldGamepadState1.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Released)
 						{
 							this.Game.mainMenu.ChoiceUp();
 						}
 					}
-					if (state3.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+					if (gamepadState1.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 					{
 						if (oldGamepadState1.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Released)
 						{
 							this.Game.mainMenu.ChoiceDown();
 						}
 					}
-					if ((state3.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
-						|| (state3.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released))
+					if ((gamepadState1.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
+						|| (gamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released))
 					{
 						this.Game.NumPlayers = this.Game.mainMenu.SelectedChoice;
 						this.Game.mainMenu.ChoiceSelect();
 					}
-					if (state3.ThumbSticks.Left.Y <= -.5f)
+					if (gamepadState1.ThumbSticks.Left.Y <= -.5f)
 					{
 						if (oldGamepadState1.ThumbSticks.Left.Y > -.5f)
 						{
 							this.Game.mainMenu.ChoiceDown();
 						}
 					}
-					if (state3.ThumbSticks.Left.Y >= .5f)
+					if (gamepadState1.ThumbSticks.Left.Y >= .5f)
 					{
 						if (oldGamepadState1.ThumbSticks.Left.Y < .5f)
 						{
@@ -360,54 +359,54 @@ namespace StarField
 				}
 				else if (this.Game.difficultyMenu.IsActive)
 				{
-					if (state2.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Down).Value))
+					if (keyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Down).Value))
 					{
 						if (!oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Down).Value))
 						{
 							this.Game.difficultyMenu.ChoiceDown();
 						}
 					}
-					if (state2.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Up).Value))
+					if (keyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Up).Value))
 					{
 						if (!oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Up).Value))
 						{
 							this.Game.difficultyMenu.ChoiceUp();
 						}
 					}
-					if (state2.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
+					if (keyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
 					{
 						if (!oldKeyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
 						{
 							this.Game.difficultyMenu.ChoiceSelect();
 						}
 					}
-					if (state3.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+					if (gamepadState1.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 					{
 						if (oldGamepadState1.DPad.Up == Microsoft.Xna.Framework.Input.ButtonState.Released)
 						{
 							this.Game.difficultyMenu.ChoiceUp();
 						}
 					}
-					if (state3.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+					if (gamepadState1.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 					{
 						if (oldGamepadState1.DPad.Down == Microsoft.Xna.Framework.Input.ButtonState.Released)
 						{
 							this.Game.difficultyMenu.ChoiceDown();
 						}
 					}
-					if ((state3.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
-						|| (state3.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released))
+					if ((gamepadState1.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.A == Microsoft.Xna.Framework.Input.ButtonState.Released)
+						|| (gamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed && oldGamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released))
 					{
 						this.Game.difficultyMenu.ChoiceSelect();
 					}
-					if (state3.ThumbSticks.Left.Y <= -.5f)
+					if (gamepadState1.ThumbSticks.Left.Y <= -.5f)
 					{
 						if (oldGamepadState1.ThumbSticks.Left.Y > -.5f)
 						{
 							this.Game.difficultyMenu.ChoiceDown();
 						}
 					}
-					if (state3.ThumbSticks.Left.Y >= .5f)
+					if (gamepadState1.ThumbSticks.Left.Y >= .5f)
 					{
 						if (oldGamepadState1.ThumbSticks.Left.Y < .5f)
 						{
@@ -419,14 +418,14 @@ namespace StarField
 				{
 					// With neither menu active, the title screen only waits for Start to open the
 					// main menu.
-					if (state3.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+					if (gamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
 					{
 						if (oldGamepadState1.Buttons.Start == Microsoft.Xna.Framework.Input.ButtonState.Released)
 						{
 							this.Game.mainMenu.Show();
 						}
 					}
-					if (state2.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
+					if (keyboardState.IsKeyDown(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
 					{
 						if (oldKeyboardState.IsKeyUp(Controls.GetKeyboardControl(Microsoft.Xna.Framework.PlayerIndex.One, PlayerAction.Start).Value))
 						{
@@ -436,11 +435,11 @@ namespace StarField
 				}
 			}
 			// Stored last so the next frame's edge checks compare against this frame's input.
-			this.oldKeyboardState = state2;
-			this.oldGamepadState1 = state3;
-			this.oldGamepadState2 = state4;
-			this.oldGamepadState3 = state5;
-			this.oldGamepadState4 = state6;
+			this.oldKeyboardState = keyboardState;
+			this.oldGamepadState1 = gamepadState1;
+			this.oldGamepadState2 = gamepadState2;
+			this.oldGamepadState3 = gamepadState3;
+			this.oldGamepadState4 = gamepadState4;
 			base.Update(gameTime);
 		}
 	}
