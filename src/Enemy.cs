@@ -131,7 +131,7 @@ namespace StarField
             {
                 // Tint fades from white toward red as health drops, e.g. half health gives color
                 // 127.
-                byte color = Convert.ToByte(((double)health / (double)initHealth) * 255);
+                byte color = Convert.ToByte(((double)health / initHealth) * 255);
                 Tint = new Color(255, color, color);
             }
             

@@ -139,7 +139,7 @@ namespace StarField
 
         /// <summary>
         /// Only enemies below the bottom edge are removed. Enemies leaving by the top or sides are
-        /// left to CheckBoundries.
+        /// left to CheckBoundaries.
         /// </summary>
         protected void DestroyOutOfBoundsEnemies()
         {

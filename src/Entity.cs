@@ -168,8 +168,7 @@ namespace StarField
             this.animationSpeed = animationSpeed;
             for (int i = 0; i < textures.Length; i++)
             {
-                Texture2D t = textures[i];
-                textures2d[i] = t;
+                textures2d[i] = textures[i];
             }
             // With no size given the first frame's dimensions are used, e.g. a 64x32 texture gives
             // a 64x32 rectangle.

@@ -180,7 +180,7 @@ namespace StarField
         /// Milliseconds since the stage began; every event time and the title fade are measured
         /// against it.
         /// </summary>
-        double counter = (double)0;
+        double counter = 0;
 
         /// <summary>
         /// Resets counter to zero when it reaches val, which would also restart the event clock and

@@ -111,7 +111,7 @@ namespace StarField
                 // Returns 0 when no shots were fired, which also avoids dividing by zero.
                 if (ShotsFired == 0 || ShotsScored == 0)
                     return 0;
-                double d = (double)ShotsScored / (double)ShotsFired;
+                double d = (double)ShotsScored / ShotsFired;
                 return Math.Round((d *100) /2, 2);
             }
         }
@@ -190,7 +190,7 @@ namespace StarField
         int flashCounter;
         int flashFrequency;
         double flashDurationCounter;
-        double flashDurationFrequency;
+        double flashDuration;
         bool autoPilot;
         Point autoPilotPoint;
 
@@ -228,7 +228,7 @@ namespace StarField
             //initialize the effect
             fx = Game.Content.Load<Effect>(@"Effects\hlsl");
             
-            // Ships start flashing and therefore invincible; with flashDurationFrequency 0 this
+            // Ships start flashing and therefore invincible; with flashDuration 0 this
             // ends on the first update.
             IsFlashing = true;
             Speed = 10;
@@ -249,7 +249,7 @@ namespace StarField
             glowFrequency = 0;
             glowCounter = 0;
             flashDurationCounter = 0;
-            flashDurationFrequency = 0;
+            flashDuration = 0;
 
             respawnCounter = 0;
 
@@ -362,7 +362,7 @@ namespace StarField
             if (isFlashing)
             {
                 //when not done flashing (still flashing)
-                if (flashDurationCounter < flashDurationFrequency)
+                if (flashDurationCounter < flashDuration)
                 {
                     if (flashCounter < flashFrequency)
                     {
@@ -617,7 +617,7 @@ namespace StarField
         public void Flash(int duration)
         {
             IsFlashing = true;
-            flashDurationFrequency = duration;
+            flashDuration = duration;
         }
 
         public void AddToOneUpCounter(int amt)

@@ -296,7 +296,7 @@ namespace StarField
                     {
                         UnregisterSprite(ent, true);
                     }
-                    CheckBoundries();
+                    CheckBoundaries();
                     CheckForCollisions();
 
                     // Entities queued during updates or collisions are applied only after every
@@ -453,7 +453,7 @@ namespace StarField
         /// that spawn just above the top edge are kept. Explosions and boss drones are never culled
         /// here.
         /// </summary>
-        private void CheckBoundries()
+        private void CheckBoundaries()
         {
             if (this.GameState == GameState.Normal)
             {
@@ -518,17 +518,17 @@ namespace StarField
             // fades, then menus on top.
             if (CurrentLevel != null)
             {
-                foreach (Projectile obj in currentLevel.BackSceneryList)
+                foreach (Projectile scenery in currentLevel.BackSceneryList)
                 {
-                    obj.Draw();
+                    scenery.Draw();
                 }
             }
             starField.Draw();
             if (CurrentLevel != null)
             {
-                foreach (Projectile obj in currentLevel.FrontSceneryList)
+                foreach (Projectile scenery in currentLevel.FrontSceneryList)
                 {
-                    obj.Draw();
+                    scenery.Draw();
                 }
             }
             foreach (Entity ent in MainEntityList)
