@@ -18,7 +18,7 @@ namespace StarField
 
         private Texture2D silhouette;
         Texture2D flat;
-        Texture2D arms;
+        Texture2D gunTexture;
         int fadeTimer = 0;
 
         bool isFighting = false;
@@ -74,7 +74,7 @@ namespace StarField
             DestroysWithPlayerCollision = false;
             this.silhouette = Game.Content.Load<Texture2D>("Images\\boss07-black");
             this.flat = Game.Content.Load<Texture2D>("Images\\boss07-flat");
-            this.arms = Game.Content.Load<Texture2D>("Images\\boss07-gun");
+            this.gunTexture = Game.Content.Load<Texture2D>("Images\\boss07-gun");
             this.fadeTimer = 0;
             this.Collidable = false;
             this.alpha = 255;
@@ -83,7 +83,7 @@ namespace StarField
             this.Collidable = false;
             this.DestroysPlayerWithCollision = true;
             rand = new Random();
-            gun = new Gun(Game, this.arms, this);
+            gun = new Gun(Game, this.gunTexture, this);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace StarField
         /// </summary>
         private double lifePercent
         {
-            get { return ((double)Health / (double)initHealth); }
+            get { return ((double)Health / initHealth); }
         }
 
         public override void TakeDamage(int damage)
@@ -200,7 +200,7 @@ namespace StarField
                         for (int x = 0; x < 32; x++)
                         {
 
-                            Projectile p1 = new Projectile(Game, Game.contentHandler.EnemyBullet, gunselecttoggle ? gun4 : gun5, (int)(11 * x), new Size(12, 12), 5);
+                            Projectile p1 = new Projectile(Game, Game.contentHandler.EnemyBullet, gunselecttoggle ? gun4 : gun5, 11 * x, new Size(12, 12), 5);
                             p1.Speed = 7;
                             p1.Shooter = this;
                             Game.entitiesToBeCreated.Add(p1);
@@ -415,8 +415,7 @@ namespace StarField
                 // texture, which fades in at (fadeTimer-100)/200, so 0 → 0.995.
                 Game.MainSpriteBatch.Draw(silhouette, new Rectangle(274, 150, 1372, 472), Tint);
                 Game.MainSpriteBatch.End();
-                float process = (fadeTimer - 100);
-                float opacity = process / 200;
+                float opacity = (fadeTimer - 100) / 200f;
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(opacity);
                 effect.CurrentTechnique = effect.Techniques["opacity"];
@@ -494,7 +493,7 @@ namespace StarField
                     {
 
 
-                        Projectile p1 = new Projectile(Game, Game.contentHandler.EnemyBullet, new Point(this.Center.X, this.Rectangle.Bottom), 225 + (int)(x * 8), new Size(12, 12), 4);
+                        Projectile p1 = new Projectile(Game, Game.contentHandler.EnemyBullet, new Point(this.Center.X, this.Rectangle.Bottom), 225 + x * 8, new Size(12, 12), 4);
                         p1.Speed = 5;
                         p1.Shooter = this;
                         Game.entitiesToBeCreated.Add(p1);

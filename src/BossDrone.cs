@@ -63,7 +63,7 @@ namespace StarField
 
         private double lifePercent
         {
-            get { return ((double)Health / (double)initHealth); }
+            get { return ((double)Health / initHealth); }
         }
 
         public override void TakeDamage(int damage)
@@ -80,8 +80,8 @@ namespace StarField
                 multiplier = 0;
             }
 
-            byte number = Convert.ToByte(multiplier * 255);
-            Tint = new Color((byte)255, number, number, alpha);
+            byte greenBlue = Convert.ToByte(multiplier * 255);
+            Tint = new Color((byte)255, greenBlue, greenBlue, alpha);
 
             if (!isFighting)
             {
@@ -145,8 +145,7 @@ namespace StarField
                 // The pause before returning likewise shrinks from 50 frames to 25.
                 if (behaviorCounter == 50 - (25 - ((int)(lifePercent * 25))))
                 {
-                    Point point = new Point(960 - Game.contentHandler.BossDrone.Width / 2, 100);
-                    pointToFlyAt = point;
+                    pointToFlyAt = new Point(960 - Game.contentHandler.BossDrone.Width / 2, 100);
                     // The home point is a top-left corner, so the bearing is measured from the
                     // boss's top-left, not from its helm.
                     Direction = (int)Utility.GetDegreesFromPoints(new Point(Rectangle.X, Rectangle.Y), pointToFlyAt);
@@ -264,15 +263,15 @@ namespace StarField
                 Game.MainSpriteBatch.End();
 
 
-                Effect opacityTest = Game.Content.Load<Effect>(@"Effects\hlsl");
-                opacityTest.Parameters[0].SetValue(opacity);
-                opacityTest.CurrentTechnique = opacityTest.Techniques["opacity"];
+                Effect effect = Game.Content.Load<Effect>(@"Effects\hlsl");
+                effect.Parameters[0].SetValue(opacity);
+                effect.CurrentTechnique = effect.Techniques["opacity"];
                 Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
-                opacityTest.Begin();
-                opacityTest.CurrentTechnique.Passes[0].Begin();
+                effect.Begin();
+                effect.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(silhouette, Rectangle, Tint);
-                opacityTest.CurrentTechnique.Passes[0].End();
-                opacityTest.End();
+                effect.CurrentTechnique.Passes[0].End();
+                effect.End();
                 Game.MainSpriteBatch.End();
                 Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
 
@@ -283,19 +282,17 @@ namespace StarField
                 Game.MainSpriteBatch.End();
 
                 // Frames 100 to 299 map to an opacity of 0 to about 1 for the real texture.
-                float opacity = fadeTimer - 100f;
+                float opacity = (fadeTimer - 100f) / 200f;
 
-                float floattOpacity = opacity / 200f;
-
-                Effect opacityTest = Game.Content.Load<Effect>(@"Effects\hlsl");
-                opacityTest.Parameters[0].SetValue(floattOpacity);
-                opacityTest.CurrentTechnique = opacityTest.Techniques["opacity"];
+                Effect effect = Game.Content.Load<Effect>(@"Effects\hlsl");
+                effect.Parameters[0].SetValue(opacity);
+                effect.CurrentTechnique = effect.Techniques["opacity"];
                 Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
-                opacityTest.Begin();
-                opacityTest.CurrentTechnique.Passes[0].Begin();
+                effect.Begin();
+                effect.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(Textures2D[0], Rectangle, Tint);
-                opacityTest.CurrentTechnique.Passes[0].End();
-                opacityTest.End();
+                effect.CurrentTechnique.Passes[0].End();
+                effect.End();
                 Game.MainSpriteBatch.End();
                 Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
             }

@@ -24,7 +24,7 @@ namespace StarField {
 						600 - planetTexture.Height/2), -90);
 
 			planet.Tint = Color.LightBlue;
-			planet.Size = new Size((int)(planet.Size.Width*1),
+			planet.Size = new Size(planet.Size.Width*1,
 				planet.Size.Height);
 			FrontSceneryList.Add(planet);
 

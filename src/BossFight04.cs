@@ -20,12 +20,12 @@ namespace StarField
 
             LevelName = "Level 4";
             //Initialize planet graphics
-            Texture2D planetText = Game.Content.Load<Texture2D>(@"Images\planet1");
+            Texture2D planetTexture = Game.Content.Load<Texture2D>(@"Images\planet1");
             // The planet is centered on the point 960,600, the middle of a 1920x1200 field.
-            planet = new Projectile(Game, planetText, new Point(960 - (planetText.Width / 2), 600 - (planetText.Height / 2)), -90);
+            planet = new Projectile(Game, planetTexture, new Point(960 - (planetTexture.Width / 2), 600 - (planetTexture.Height / 2)), -90);
             planet.Tint = Color.LightBlue;
             // Multiplying the width by 1 leaves the size unchanged.
-            planet.Size = new Size((int)((double)planet.Size.Width * 1), planet.Size.Height);
+            planet.Size = new Size(planet.Size.Width * 1, planet.Size.Height);
             FrontSceneryList.Add(planet);
             BackColor = new Color(25,50,75);
         }

@@ -88,7 +88,7 @@ namespace StarField
         {
             // Can go below zero when damage overshoots, so callers clamp it before turning it into
             // a colour byte.
-            get { return (double)this.Health / (double)this.initHealth; }
+            get { return (double)this.Health / this.initHealth; }
         }
 
         public override void TakeDamage(int damage)
@@ -412,16 +412,16 @@ namespace StarField
             // parameter running from 0 to 2 over 100 frames.
             if (this.fadeTimer < 100)
             {
-                float time = this.fadeTimer / 50F;
+                float opacity = this.fadeTimer / 50F;
                 // The batch has to be restarted so the effect applies to this draw alone, then
                 // restarted again with the same 1920x1200 scaling so later draws match the rest of
                 // the scene.
                 this.Game.MainSpriteBatch.End();
 
-                Effect eTutorialText1 = this.Game.Content.Load<Effect>(@"Effects\hlsl");
+                Effect effect = this.Game.Content.Load<Effect>(@"Effects\hlsl");
 
-                eTutorialText1.Parameters[0].SetValue(time);
-                eTutorialText1.CurrentTechnique = eTutorialText1.Techniques["opacity"];
+                effect.Parameters[0].SetValue(opacity);
+                effect.CurrentTechnique = effect.Techniques["opacity"];
 
                 this.Game.MainSpriteBatch.Begin(
                            SpriteBlendMode.AlphaBlend,
@@ -429,12 +429,12 @@ namespace StarField
                            SaveStateMode.SaveState,
                            Matrix.CreateScale(this.Game.ScreenResolution.Width / 1920f, this.Game.ScreenResolution.Height / 1200f, 1f));
 
-                eTutorialText1.Begin();
-                eTutorialText1.CurrentTechnique.Passes[0].Begin();
+                effect.Begin();
+                effect.CurrentTechnique.Passes[0].Begin();
                 this.Game.MainSpriteBatch.Draw(this.silhouette, this.Rectangle, this.Tint);
 
-                eTutorialText1.CurrentTechnique.Passes[0].End();
-                eTutorialText1.End();
+                effect.CurrentTechnique.Passes[0].End();
+                effect.End();
                 this.Game.MainSpriteBatch.End();
 
                 this.Game.MainSpriteBatch.Begin(
@@ -453,12 +453,11 @@ namespace StarField
                 this.Game.MainSpriteBatch.Draw(this.silhouette, this.Rectangle, this.Tint);
                 this.Game.MainSpriteBatch.End();
 
-                float time = this.fadeTimer - 100;
-                time = time / 200;
-                Effect eTutorialText1 = this.Game.Content.Load<Effect>(@"Effects\hlsl");
+                float opacity = (this.fadeTimer - 100) / 200f;
+                Effect effect = this.Game.Content.Load<Effect>(@"Effects\hlsl");
 
-                eTutorialText1.Parameters[0].SetValue(time);
-                eTutorialText1.CurrentTechnique = eTutorialText1.Techniques["opacity"];
+                effect.Parameters[0].SetValue(opacity);
+                effect.CurrentTechnique = effect.Techniques["opacity"];
 
                 this.Game.MainSpriteBatch.Begin(
                            SpriteBlendMode.AlphaBlend,
@@ -466,12 +465,12 @@ namespace StarField
                            SaveStateMode.SaveState,
                            Matrix.CreateScale(this.Game.ScreenResolution.Width / 1920f, this.Game.ScreenResolution.Height / 1200f, 1f));
 
-                eTutorialText1.Begin();
-                eTutorialText1.CurrentTechnique.Passes[0].Begin();
+                effect.Begin();
+                effect.CurrentTechnique.Passes[0].Begin();
                 this.Game.MainSpriteBatch.Draw(this.Textures2D[0], this.Rectangle, this.Tint);
 
-                eTutorialText1.CurrentTechnique.Passes[0].End();
-                eTutorialText1.End();
+                effect.CurrentTechnique.Passes[0].End();
+                effect.End();
                 this.Game.MainSpriteBatch.End();
                 this.Game.MainSpriteBatch.Begin(
                       SpriteBlendMode.AlphaBlend,

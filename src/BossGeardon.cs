@@ -94,7 +94,7 @@ namespace StarField
 
         private double lifePercent
         {
-            get { return ((double)Health / (double)initHealth); }
+            get { return ((double)Health / initHealth); }
         }
 
         public override void TakeDamage(int damage)
@@ -334,8 +334,7 @@ namespace StarField
                 // (fadeTimer-100)/200.
                 Game.MainSpriteBatch.Draw(silhouette, Rectangle, Tint);
                 Game.MainSpriteBatch.End();
-                float process = (fadeTimer - 100);
-                float opacity = process / 200;
+                float opacity = (fadeTimer - 100) / 200f;
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(opacity);
                 effect.CurrentTechnique = effect.Techniques["opacity"];

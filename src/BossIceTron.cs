@@ -75,7 +75,7 @@ namespace StarField
         {
             get
             {
-                return (((double)armLeft.Health + (double)armRight.Health + (double)head.Health) / ((double)head.initHealth + (double)armLeft.initHealth + (double)armRight.initHealth));
+                return (((double)armLeft.Health + armRight.Health + head.Health) / ((double)head.initHealth + armLeft.initHealth + armRight.initHealth));
             }
         }
 
@@ -303,7 +303,7 @@ namespace StarField
                     // frames, down to 20 at zero.
                     if (armLeft.Health <= 0 && armRight.Health <= 0)
                     {
-                        double percentLife = ((double)head.Health / (double)head.initHealth);
+                        double percentLife = ((double)head.Health / head.initHealth);
                         int offset = 40 - (int)(40 * percentLife);
                         if (bulletcounter >= 60 - offset)
                         {
@@ -438,7 +438,7 @@ namespace StarField
             // to about 2.
             if (fadeTimer < 100)
             {
-                float fadeVal = ((float)fadeTimer) / 50f;
+                float fadeVal = fadeTimer / 50f;
 
                 // The shared sprite batch is ended and restarted around the shader pass, with the
                 // same 1920x1200 scale, so later draws this frame keep the normal state.
@@ -446,7 +446,7 @@ namespace StarField
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(fadeVal);
                 effect.CurrentTechnique = effect.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(((float)Game.ScreenResolution.Width) / 1920f, ((float)Game.ScreenResolution.Height) / 1200f, 1));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1));
                 effect.Begin();
                 effect.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(
@@ -460,7 +460,7 @@ namespace StarField
                 effect.CurrentTechnique.Passes[0].End();
                 effect.End();
                 Game.MainSpriteBatch.End();
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(((float)Game.ScreenResolution.Width) / 1920f, ((float)Game.ScreenResolution.Height) / 1200f, 1));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1));
             }
             else if (fadeTimer < 300)
             {
@@ -476,12 +476,12 @@ namespace StarField
                     Tint);
                 Game.MainSpriteBatch.End();
 
-                float fadeVal = ((float)fadeTimer - 100) / 200f;
+                float fadeVal = (fadeTimer - 100) / 200f;
 
                 Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
                 effect.Parameters[0].SetValue(fadeVal);
                 effect.CurrentTechnique = effect.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(((float)Game.ScreenResolution.Width) / 1920f, ((float)Game.ScreenResolution.Height) / 1200f, 1));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1));
                 effect.Begin();
                 effect.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(
@@ -495,7 +495,7 @@ namespace StarField
                 effect.CurrentTechnique.Passes[0].End();
                 effect.End();
                 Game.MainSpriteBatch.End();
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(((float)Game.ScreenResolution.Width) / 1920f, ((float)Game.ScreenResolution.Height) / 1200f, 1));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1));
             }
             else
             {

@@ -171,14 +171,14 @@ namespace StarField
                     }
                     // The angle is taken at spawn time from each gun to the target's centre, so
                     // the bullets fly straight and do not home.
-                    Projectile projON = new Projectile(Game, Game.contentHandler.EnemyBullet, gun1, (int)Utility.GetDegreesFromPoints(gun1,hatedShip.Center),new Size(16,16), 4);
-                    Projectile projON2 = new Projectile(Game, Game.contentHandler.EnemyBullet, gun2, (int)Utility.GetDegreesFromPoints(gun2, hatedShip.Center), new Size(16, 16), 4);
-                    projON.Speed = 7f;
-                    projON2.Speed = 7f;
-                    projON.Shooter = this;
-                    projON2.Shooter = this;
-                    Game.entitiesToBeCreated.Add(projON);
-                    Game.entitiesToBeCreated.Add(projON2);
+                    Projectile gun1Shot = new Projectile(Game, Game.contentHandler.EnemyBullet, gun1, (int)Utility.GetDegreesFromPoints(gun1,hatedShip.Center),new Size(16,16), 4);
+                    Projectile gun2Shot = new Projectile(Game, Game.contentHandler.EnemyBullet, gun2, (int)Utility.GetDegreesFromPoints(gun2, hatedShip.Center), new Size(16, 16), 4);
+                    gun1Shot.Speed = 7f;
+                    gun2Shot.Speed = 7f;
+                    gun1Shot.Shooter = this;
+                    gun2Shot.Shooter = this;
+                    Game.entitiesToBeCreated.Add(gun1Shot);
+                    Game.entitiesToBeCreated.Add(gun2Shot);
                     Game.SoundHandler.soundBank.PlayCue("LASER2");
                     bulletcounter++;
                 }
@@ -306,14 +306,14 @@ namespace StarField
                 Effect e = Game.Content.Load<Effect>("Effects\\hlsl");
                 e.Parameters[0].SetValue(opacity);
                 e.CurrentTechnique = e.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920f, (float)Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
                 e.Begin();
                 e.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(silhouette, Rectangle, Tint);
                 e.CurrentTechnique.Passes[0].End();
                 e.End();
                 Game.MainSpriteBatch.End();
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920f, (float)Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
             }
             else if (fadeTimer < 300)
             {
@@ -322,19 +322,18 @@ namespace StarField
                 // 300.
                 Game.MainSpriteBatch.Draw(silhouette, Rectangle, Tint);
                 Game.MainSpriteBatch.End();
-                float fade = (fadeTimer - 100);
-                float opacity = fade / 200f;
+                float opacity = (fadeTimer - 100) / 200f;
                 Effect e = Game.Content.Load<Effect>("Effects\\hlsl");
                 e.Parameters[0].SetValue(opacity);
                 e.CurrentTechnique = e.Techniques["opacity"];
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920f, (float)Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
                 e.Begin();
                 e.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(Textures2D[0], Rectangle, Tint);
                 e.CurrentTechnique.Passes[0].End();
                 e.End();
                 Game.MainSpriteBatch.End();
-                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920f, (float)Game.ScreenResolution.Height / 1200f, 1f));
+                Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f, Game.ScreenResolution.Height / 1200f, 1f));
             }
             else
             {

@@ -79,7 +79,7 @@ namespace StarField
             {
                 // The share of starting health left. It can drop below 0 once damage goes past the
                 // remaining health.
-                return (double)Health / (double)initHealth;
+                return (double)Health / initHealth;
             }
         }
 
@@ -105,7 +105,7 @@ namespace StarField
             byte newColor = Convert.ToByte(tempLife * 255);
             // Green and blue drop with health, so the boss grows redder as it is hurt. At half
             // health both are 127 or 128.
-            Tint = new Color((byte)255, (byte)(newColor), newColor, alpha);
+            Tint = new Color((byte)255, newColor, newColor, alpha);
             if (!isFighting)
             {
                 // The fight starts only after 350 updates. Draw shows the fade up to 300, so for
@@ -118,7 +118,7 @@ namespace StarField
                 {
                     Collidable = true;
                     isFighting = true;
-                    Tint = new Color(Tint.R, Tint.G, Tint.B, (byte)(alpha));
+                    Tint = new Color(Tint.R, Tint.G, Tint.B, alpha);
                     isFighting = true;
 
                 }
@@ -146,10 +146,10 @@ namespace StarField
             {
                 Game.SoundHandler.cue = Game.SoundHandler.musicSoundBank.GetCue("boss1-2");
                 Game.SoundHandler.cue.Play();
-                foreach (Ship hateCampaign in Game.AllShips)
+                foreach (Ship ship in Game.AllShips)
                 {
-                    hateCampaign.MakeInvincible(false);
-                    hateCampaign.CanMove = true;
+                    ship.MakeInvincible(false);
+                    ship.CanMove = true;
                 }
                 moveflag = true;
             }
@@ -378,8 +378,7 @@ namespace StarField
                 Game.MainSpriteBatch.End();
                 // For frames 100 to 299 the textured sprite fades in over the silhouette, with
                 // opacity rising from 0 to 0.995.
-                float fadeTimerTemp = fadeTimer - 100;
-                float fadeVariable = fadeTimerTemp / 200.0f;
+                float fadeVariable = (fadeTimer - 100) / 200.0f;
                 Effect fade = Game.Content.Load<Effect>("Effects\\hlsl");
                 fade.Parameters[0].SetValue(fadeVariable);
                 fade.CurrentTechnique = fade.Techniques["opacity"];

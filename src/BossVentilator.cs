@@ -30,7 +30,7 @@ namespace StarField {
 
 		private double lifePercent {
 			get {
-				return ((double)Health / (double)initHealth);
+				return ((double)Health / initHealth);
 			}
 		}
 
@@ -68,10 +68,10 @@ namespace StarField {
 		public override void Update(GameTime gameTime) {
 			// Clamped at zero because Convert.ToByte throws on a negative value. At half health
 			// the G and B channels are about 128, which gives a redder tint.
-			double num = lifePercent;
-			if (lifePercent < 0) num = 0;
+			double percent = lifePercent;
+			if (lifePercent < 0) percent = 0;
 
-			byte value = Convert.ToByte(num*255);
+			byte value = Convert.ToByte(percent*255);
 			Tint = new Color((byte)255, value, value, alpha);
 
 			if (!isFighting) {
@@ -283,14 +283,14 @@ namespace StarField {
 		}
 
 		private void HandleFade() {
-			float x;
+			float opacity;
 			// First phase, updates 0 to 99: the silhouette opacity parameter is fadeTimer / 50.
 			// For example, 50 gives 1.
 			if (fadeTimer < 100) {
-				x = (float)(fadeTimer) / 50f;
+				opacity = fadeTimer / 50f;
 				Game.MainSpriteBatch.End();
 				Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
-				effect.Parameters[0].SetValue(x);
+				effect.Parameters[0].SetValue(opacity);
 				effect.CurrentTechnique = effect.Techniques["opacity"];
 				Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate,
 										SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f,
@@ -316,10 +316,9 @@ namespace StarField {
 						new Rectangle(11, 147, 1920, 1018), Tint
 					);
 					Game.MainSpriteBatch.End();
-					float num = (float)(fadeTimer - 100);
-					x = num / 200f;
+					opacity = (fadeTimer - 100) / 200f;
 					Effect effect = Game.Content.Load<Effect>("Effects\\hlsl");
-					effect.Parameters[0].SetValue(x);
+					effect.Parameters[0].SetValue(opacity);
 					effect.CurrentTechnique = effect.Techniques["opacity"];
 					Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate,
 										SaveStateMode.SaveState, Matrix.CreateScale(Game.ScreenResolution.Width / 1920f,

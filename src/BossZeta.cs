@@ -61,7 +61,7 @@ namespace StarField
         /// </summary>
         private double lifePercent
         {
-            get { return ((double)Health / (double)initHealth); }
+            get { return ((double)Health / initHealth); }
         }
 
         public override void TakeDamage(int damage)
@@ -107,8 +107,8 @@ namespace StarField
 
             // Green and blue fall with health, tinting the boss red: at half health the value is
             // 127 or 128.
-            byte number = Convert.ToByte(multiplier * 255);
-            Tint = new Color((byte)255, number, number, alpha);
+            byte greenBlue = Convert.ToByte(multiplier * 255);
+            Tint = new Color((byte)255, greenBlue, greenBlue, alpha);
 
             // The boss stays non-collidable for 350 frames while it fades in; Draw finishes the
             // fade at 300, so it shows fully for 50 frames before fighting.
@@ -190,12 +190,12 @@ namespace StarField
                     {
                         spiralShootingFlag = false;
                     }
-                    Projectile evilBig = new Projectile(Game, Game.contentHandler.EnemyBullet,
+                    Projectile spiralShot = new Projectile(Game, Game.contentHandler.EnemyBullet,
                         new Point(Rectangle.X + 606, Rectangle.Y + 135),
                        (14*((behaviorCounter%200))), new Size(8, 8), 5);
-                    evilBig.Speed = 3;
-                    evilBig.Shooter = this;
-                    Game.entitiesToBeCreated.Add(evilBig);
+                    spiralShot.Speed = 3;
+                    spiralShot.Shooter = this;
+                    Game.entitiesToBeCreated.Add(spiralShot);
                     Game.SoundHandler.soundBank.PlayCue("LASER2");
                 }
             }
@@ -303,15 +303,15 @@ namespace StarField
                 Game.MainSpriteBatch.End();
 
 
-                Effect opacityTest = Game.Content.Load<Effect>(@"Effects\hlsl");
-                opacityTest.Parameters[0].SetValue(opacity);
-                opacityTest.CurrentTechnique = opacityTest.Techniques["opacity"];
+                Effect effect = Game.Content.Load<Effect>(@"Effects\hlsl");
+                effect.Parameters[0].SetValue(opacity);
+                effect.CurrentTechnique = effect.Techniques["opacity"];
                 Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
-                opacityTest.Begin();
-                opacityTest.CurrentTechnique.Passes[0].Begin();
+                effect.Begin();
+                effect.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(silhouette, Rectangle, Tint);
-                opacityTest.CurrentTechnique.Passes[0].End();
-                opacityTest.End();
+                effect.CurrentTechnique.Passes[0].End();
+                effect.End();
                 Game.MainSpriteBatch.End();
                 Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
 
@@ -321,19 +321,17 @@ namespace StarField
                 Game.MainSpriteBatch.Draw(silhouette, Rectangle, Tint);
                 Game.MainSpriteBatch.End();
 
-                float opacity = fadeTimer - 100f;
+                float opacity = (fadeTimer - 100f) / 200f;
 
-                float floattOpacity = opacity / 200f;
-
-                Effect opacityTest = Game.Content.Load<Effect>(@"Effects\hlsl");
-                opacityTest.Parameters[0].SetValue(floattOpacity);
-                opacityTest.CurrentTechnique = opacityTest.Techniques["opacity"];
+                Effect effect = Game.Content.Load<Effect>(@"Effects\hlsl");
+                effect.Parameters[0].SetValue(opacity);
+                effect.CurrentTechnique = effect.Techniques["opacity"];
                 Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
-                opacityTest.Begin();
-                opacityTest.CurrentTechnique.Passes[0].Begin();
+                effect.Begin();
+                effect.CurrentTechnique.Passes[0].Begin();
                 Game.MainSpriteBatch.Draw(Textures2D[0], Rectangle, Tint);
-                opacityTest.CurrentTechnique.Passes[0].End();
-                opacityTest.End();
+                effect.CurrentTechnique.Passes[0].End();
+                effect.End();
                 Game.MainSpriteBatch.End();
                 Game.MainSpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.SaveState, Matrix.CreateScale((float)Game.ScreenResolution.Width / 1920, (float)Game.ScreenResolution.Height / 1200, 1.0f));
             }
