@@ -734,18 +734,18 @@ namespace StarField
             this.eventList.Add(new LevelEvent(
                 delegate
                     {
-                        // Despite the name, this wave and the one at 180000 ms are plain Rounders.
+                        // This wave and the one at 180000 ms are plain Rounders.
                         // Red waves come at 171000, 177000 and 183000 ms, so plain and red waves
                         // alternate.
-                        var redrounders = new Rounder[3];
-                        for (var i = 0; i < redrounders.Length; i++)
+                        var rounders = new Rounder[3];
+                        for (var i = 0; i < rounders.Length; i++)
                         {
-                            redrounders[i] = new Rounder(this.Game, new Point(-50, 450));
-                            redrounders[i].Speed = 3.5f;
-                            redrounders[i].Direction = 0;
+                            rounders[i] = new Rounder(this.Game, new Point(-50, 450));
+                            rounders[i].Speed = 3.5f;
+                            rounders[i].Direction = 0;
                         }
 
-                        this.EnemyGenerator.LaunchEnemySequence(redrounders, 250);
+                        this.EnemyGenerator.LaunchEnemySequence(rounders, 250);
                     }, (174000)));
             this.eventList.Add(new LevelEvent(
                 delegate
@@ -763,15 +763,15 @@ namespace StarField
             this.eventList.Add(new LevelEvent(
                 delegate
                     {
-                        var redrounders = new Rounder[3];
-                        for (var i = 0; i < redrounders.Length; i++)
+                        var rounders = new Rounder[3];
+                        for (var i = 0; i < rounders.Length; i++)
                         {
-                            redrounders[i] = new Rounder(this.Game, new Point(-50, 450));
-                            redrounders[i].Speed = 3.5f;
-                            redrounders[i].Direction = 0;
+                            rounders[i] = new Rounder(this.Game, new Point(-50, 450));
+                            rounders[i].Speed = 3.5f;
+                            rounders[i].Direction = 0;
                         }
 
-                        this.EnemyGenerator.LaunchEnemySequence(redrounders, 250);
+                        this.EnemyGenerator.LaunchEnemySequence(rounders, 250);
                     }, (180000)));
             this.eventList.Add(new LevelEvent(
                 delegate
@@ -871,20 +871,20 @@ namespace StarField
 
             // Centre column for the final formation. The RobotGray enemies are spaced 100 px apart
             // and the TriBots sit 300 px out from it.
-            var yellowstartpos = 960;
+            var centerX = 960;
 
             this.eventList.Add(new LevelEvent(
                 delegate
                     {
-                        var skull1 = new RobotGray(this.Game, new Point(yellowstartpos - 200, -50), -90);
-                        var skull2 = new RobotGray(this.Game, new Point(yellowstartpos - 100, -50), -90);
-                        var skull3 = new RobotGray(this.Game, new Point(yellowstartpos, -50), -90);
-                        var skull4 = new RobotGray(this.Game, new Point(yellowstartpos + 100, -50), -90);
-                        var skull5 = new RobotGray(this.Game, new Point(yellowstartpos + 200, -50), -90);
+                        var skull1 = new RobotGray(this.Game, new Point(centerX - 200, -50), -90);
+                        var skull2 = new RobotGray(this.Game, new Point(centerX - 100, -50), -90);
+                        var skull3 = new RobotGray(this.Game, new Point(centerX, -50), -90);
+                        var skull4 = new RobotGray(this.Game, new Point(centerX + 100, -50), -90);
+                        var skull5 = new RobotGray(this.Game, new Point(centerX + 200, -50), -90);
                         skull1.Speed = skull2.Speed = skull3.Speed = skull4.Speed = skull5.Speed = 2.0f;
                         skull1.Direction = skull2.Direction = skull3.Direction = skull4.Direction = skull5.Direction = -90;
-                        var p = new TriBot(this.Game, new Point(yellowstartpos - 300, -50));
-                        var q = new TriBot(this.Game, new Point(yellowstartpos + 300, -50));
+                        var p = new TriBot(this.Game, new Point(centerX - 300, -50));
+                        var q = new TriBot(this.Game, new Point(centerX + 300, -50));
                         p.Speed = 3.0f;
                         q.Speed = 3.0f;
                         this.EnemyGenerator.LaunchEnemy(skull1);

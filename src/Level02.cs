@@ -764,20 +764,20 @@ namespace StarField
             }, 136000));
             eventList.Add(new LevelEvent(delegate
             {
-                Rounder[] leftRounders = new Rounder[12];
-                for (int i = 0; i < leftRounders.Length; i++)
+                Rounder[] centerRounders = new Rounder[12];
+                for (int i = 0; i < centerRounders.Length; i++)
                 {
                     if (i != 6)
                     {
-                        leftRounders[i] = new Rounder(Game, new Point(960, -50));
+                        centerRounders[i] = new Rounder(Game, new Point(960, -50));
                     }
                     else
                     {
-                        leftRounders[i] = new RedRounder(Game, new Point(960, -50));
+                        centerRounders[i] = new RedRounder(Game, new Point(960, -50));
                     }
-                    leftRounders[i].Weave = true;
+                    centerRounders[i].Weave = true;
                 }
-                EnemyGenerator.LaunchEnemySequence(leftRounders, 220);
+                EnemyGenerator.LaunchEnemySequence(centerRounders, 220);
             }, 139000));
             eventList.Add(new LevelEvent(delegate
             {

@@ -47,7 +47,7 @@ namespace StarField
       planet = new Projectile(Game, image, new Point(960 - image.Width / 2, 600 - image.Height / 2), -90);
       planet.Tint = Color.LightBlue;
 
-      double aspect = (double)Game.ScreenResolution.Width / (double)Game.ScreenResolution.Height;
+      double aspect = (double)Game.ScreenResolution.Width / Game.ScreenResolution.Height;
       aspect /= 1.6;
       aspect = 1 / aspect;
       aspect = 1;
@@ -430,10 +430,9 @@ namespace StarField
 
         for (int i = 0; i < 15; i++)
         {
-          int tempX = 0;
           int tempY = 0;
 
-          tempX = i * 75;
+          int tempX = i * 75;
 
           // Drones form a three-row zigzag. i % 4 == 0 is the front row at -50, odd i is the
           // middle row at -125, and i % 4 == 2 is the back row at -200. With i = 0..14, x runs
@@ -1389,8 +1388,7 @@ namespace StarField
               case 22:
                 // Only columns 5, 9, 18 and 22 receive a block, forming four pillars at x 375,
                 // 675, 1350 and 1650.
-                Block block1 = null;
-                block1 = new Block(Game, new Point(i * 75, -100));
+                Block block1 = new Block(Game, new Point(i * 75, -100));
 
                 block1.Speed = 2.5f;
                 EnemyGenerator.LaunchEnemy(block1);
@@ -1412,16 +1410,14 @@ namespace StarField
           // lanes and line up with the pillar rows launched from 205000 on.
           if (i > 7 && i != 6 && i != 7 && i != 8 && i != 19 && i != 20 && i != 21 && i < 22)
           {
-            Block block1 = null;
-            block1 = new Block(Game, new Point(i * 75, -100));
+            Block block1 = new Block(Game, new Point(i * 75, -100));
 
             block1.Speed = 2.5f;
             EnemyGenerator.LaunchEnemy(block1);
           }
           else if (i <= 5 || i >= 22)
           {
-            Block block1 = null;
-            block1 = new Block(Game, new Point(i * 75, -100));
+            Block block1 = new Block(Game, new Point(i * 75, -100));
 
             block1.Speed = 2.5f;
             EnemyGenerator.LaunchEnemy(block1);
@@ -1440,8 +1436,7 @@ namespace StarField
           // run, and the outer columns stay empty.
           if (i > 7 && i != 6 && i != 7 && i != 8 && i != 19 && i != 20 && i != 21 && i < 22)
           {
-            Block block1 = null;
-            block1 = new Block(Game, new Point(i * 75, -100));
+            Block block1 = new Block(Game, new Point(i * 75, -100));
 
             block1.Speed = 2.5f;
             EnemyGenerator.LaunchEnemy(block1);

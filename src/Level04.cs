@@ -28,10 +28,10 @@ namespace StarField
             // front scenery, not an enemy, so the later DamageAllEnemies sweep does not touch it.
             planet = new Projectile(Game, planetTex, new Point(960 - planetTex.Width/2, 600 - planetTex.Height/2), -90);
             planet.Tint = Color.LightBlue;
-            double yFactor = (double)Game.ScreenResolution.Width / (double)Game.ScreenResolution.Height / 1.6;
-            yFactor = 1 / yFactor;
-            yFactor = 1;
-            planet.Size = new Size((int)(planet.Size.Width * yFactor), planet.Size.Height);
+            double widthFactor = (double)Game.ScreenResolution.Width / Game.ScreenResolution.Height / 1.6;
+            widthFactor = 1 / widthFactor;
+            widthFactor = 1;
+            planet.Size = new Size((int)(planet.Size.Width * widthFactor), planet.Size.Height);
             this.FrontSceneryList.Add(planet);
 
             this.musicType = MusicType.Normal;

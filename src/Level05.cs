@@ -21,7 +21,7 @@ namespace StarField
             Texture2D gasImage = Game.Content.Load<Texture2D>("Images\\gas");
             // The gas layer is a screen-sized Projectile (1920x1200) in the back scenery, aimed at
             // -90. It is drawn behind the enemies and moves with the scenery.
-            gas = new Projectile((Game)Game, gasImage, new Point(0, 0), -90);
+            gas = new Projectile(Game, gasImage, Point.Zero, -90);
             gas.Size = new Size(1920, 1200);
             BackSceneryList.Add(gas);
 
@@ -67,14 +67,14 @@ namespace StarField
                 Drone yellowDrone1 = new Drone(Game, new Point(660, -50), Game.contentHandler.DroneYellow, DroneType.Gas);
                 Drone yellowDrone2 = new Drone(Game, new Point(960, -50), Game.contentHandler.DroneYellow, DroneType.Gas);
                 Drone yellowDrone3 = new Drone(Game, new Point(1260, -50), Game.contentHandler.DroneYellow, DroneType.Gas);
-                GasMine minim1 = new GasMine(Game, new Point(200, -250));
-                GasMine minim2 = new GasMine(Game, new Point(1570, -250));
+                GasMine mine1 = new GasMine(Game, new Point(200, -250));
+                GasMine mine2 = new GasMine(Game, new Point(1570, -250));
 
                 EnemyGenerator.LaunchEnemy(yellowDrone1);
                 EnemyGenerator.LaunchEnemy(yellowDrone2);
                 EnemyGenerator.LaunchEnemy(yellowDrone3);
-                EnemyGenerator.LaunchEnemy(minim1);
-                EnemyGenerator.LaunchEnemy(minim2);
+                EnemyGenerator.LaunchEnemy(mine1);
+                EnemyGenerator.LaunchEnemy(mine2);
 
 
             }, 2000));
@@ -94,9 +94,9 @@ namespace StarField
             this.eventList.Add(new LevelEvent(delegate()
             {
                 // This mine launches at the same time (6000) as the drone trio in the next event.
-                GasMine minim1 = new GasMine(Game, new Point(827, -250));
+                GasMine mine1 = new GasMine(Game, new Point(827, -250));
 
-                EnemyGenerator.LaunchEnemy(minim1);
+                EnemyGenerator.LaunchEnemy(mine1);
 
             }, 6000));
 
@@ -541,13 +541,13 @@ namespace StarField
             this.eventList.Add(new LevelEvent(delegate()
             {
                 // There are three mines 400 apart, at x = 427, 827 and 1227.
-                GasMine minim = new GasMine(Game, new Point(827, -250));
-                GasMine minim2 = new GasMine(Game, new Point(427, -250));
-                GasMine minim3 = new GasMine(Game, new Point(1227, -250));
+                GasMine mine = new GasMine(Game, new Point(827, -250));
+                GasMine mine2 = new GasMine(Game, new Point(427, -250));
+                GasMine mine3 = new GasMine(Game, new Point(1227, -250));
 
-                EnemyGenerator.LaunchEnemy(minim);
-                EnemyGenerator.LaunchEnemy(minim2);
-                EnemyGenerator.LaunchEnemy(minim3);
+                EnemyGenerator.LaunchEnemy(mine);
+                EnemyGenerator.LaunchEnemy(mine2);
+                EnemyGenerator.LaunchEnemy(mine3);
 
             }, 80000));
 
@@ -579,18 +579,18 @@ namespace StarField
 
                         EnemyGenerator.LaunchEnemy(block);
                     }
-                }, (int)(91 * 1000 + i * 800)));
+                }, 91 * 1000 + i * 800));
             }
 
             this.eventList.Add(new LevelEvent(delegate()
             {
-                GasMine minim = new GasMine(Game, new Point(827, -250));
-                GasMine minim2 = new GasMine(Game, new Point(427, -250));
-                GasMine minim3 = new GasMine(Game, new Point(1227, -250));
+                GasMine mine = new GasMine(Game, new Point(827, -250));
+                GasMine mine2 = new GasMine(Game, new Point(427, -250));
+                GasMine mine3 = new GasMine(Game, new Point(1227, -250));
 
-                EnemyGenerator.LaunchEnemy(minim);
-                EnemyGenerator.LaunchEnemy(minim2);
-                EnemyGenerator.LaunchEnemy(minim3);
+                EnemyGenerator.LaunchEnemy(mine);
+                EnemyGenerator.LaunchEnemy(mine2);
+                EnemyGenerator.LaunchEnemy(mine3);
 
                 Rounder[] rounders1 = new Rounder[16];
                 Rounder[] rounders2 = new Rounder[16];
@@ -732,11 +732,11 @@ namespace StarField
             this.eventList.Add(new LevelEvent(delegate()
             {
                 // The two mines come in on the flanks, at x = 250 and 1405.
-                GasMine minim = new GasMine(Game, new Point(250, -250));
-                GasMine minim3 = new GasMine(Game, new Point(1405, -250));
+                GasMine mine = new GasMine(Game, new Point(250, -250));
+                GasMine mine3 = new GasMine(Game, new Point(1405, -250));
 
-                EnemyGenerator.LaunchEnemy(minim);
-                EnemyGenerator.LaunchEnemy(minim3);
+                EnemyGenerator.LaunchEnemy(mine);
+                EnemyGenerator.LaunchEnemy(mine3);
             }, 145000));
 
             this.eventList.Add(new LevelEvent(delegate()
@@ -781,11 +781,11 @@ namespace StarField
 
             this.eventList.Add(new LevelEvent(delegate()
             {
-                GasMine minim = new GasMine(Game, new Point(250, -250));
-                GasMine minim3 = new GasMine(Game, new Point(1405, -250));
+                GasMine mine = new GasMine(Game, new Point(250, -250));
+                GasMine mine3 = new GasMine(Game, new Point(1405, -250));
 
-                EnemyGenerator.LaunchEnemy(minim);
-                EnemyGenerator.LaunchEnemy(minim3);
+                EnemyGenerator.LaunchEnemy(mine);
+                EnemyGenerator.LaunchEnemy(mine3);
             }, 165000));
 
             this.eventList.Add(new LevelEvent(delegate()
@@ -872,38 +872,38 @@ namespace StarField
 
             this.eventList.Add(new LevelEvent(delegate()
             {
-                GasMine minim = new GasMine(Game, new Point(827, -250));
+                GasMine mine = new GasMine(Game, new Point(827, -250));
 
-                EnemyGenerator.LaunchEnemy(minim);
+                EnemyGenerator.LaunchEnemy(mine);
 
                 // The mine launched from the bottom edge is sent up with direction 90, while its
                 // partner falls from the top. The pair meet in the same column.
-                GasMine minim2 = new GasMine(Game, new Point(827, 1200));
-                minim2.Direction = 90;
-                EnemyGenerator.LaunchEnemy(minim2);
+                GasMine mine2 = new GasMine(Game, new Point(827, 1200));
+                mine2.Direction = 90;
+                EnemyGenerator.LaunchEnemy(mine2);
 
             }, 215000));
 
             this.eventList.Add(new LevelEvent(delegate()
             {
-                GasMine minim = new GasMine(Game, new Point(827, -250));
+                GasMine mine = new GasMine(Game, new Point(827, -250));
 
-                EnemyGenerator.LaunchEnemy(minim);
+                EnemyGenerator.LaunchEnemy(mine);
 
-                GasMine minim2 = new GasMine(Game, new Point(827, 1200));
-                minim2.Direction = 90;
-                EnemyGenerator.LaunchEnemy(minim2);
+                GasMine mine2 = new GasMine(Game, new Point(827, 1200));
+                mine2.Direction = 90;
+                EnemyGenerator.LaunchEnemy(mine2);
             }, 220000));
 
             this.eventList.Add(new LevelEvent(delegate()
             {
-                GasMine minim = new GasMine(Game, new Point(827, -250));
+                GasMine mine = new GasMine(Game, new Point(827, -250));
 
-                EnemyGenerator.LaunchEnemy(minim);
+                EnemyGenerator.LaunchEnemy(mine);
 
-                GasMine minim2 = new GasMine(Game, new Point(827, 1200));
-                minim2.Direction = 90;
-                EnemyGenerator.LaunchEnemy(minim2);
+                GasMine mine2 = new GasMine(Game, new Point(827, 1200));
+                mine2.Direction = 90;
+                EnemyGenerator.LaunchEnemy(mine2);
             }, 225000));
 
             this.eventList.Add(new LevelEvent(delegate()

@@ -35,7 +35,7 @@ namespace StarField
             Texture2D gasTexture = Game.Content.Load<Texture2D>(@"Images\gas");
             // Starts at Point.Zero with direction -90, the same direction the top-entering gas
             // mines use.
-            gas = new Projectile((Game)Game, gasTexture, Point.Zero, -90);
+            gas = new Projectile(Game, gasTexture, Point.Zero, -90);
             // 1920 by 1200 matches the field size used by every spawn point below, so the layer
             // covers the whole screen.
             gas.Size = new Size(1920, 1200);
@@ -320,11 +320,11 @@ namespace StarField
                     {
                         // 0 + 1050 + 150 = 1200, so each block starts at the bottom edge and moves
                         // with direction 90 like the bottom-entering mines.
-                        Block greenBlockDone = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
-                        greenBlockDone.Direction = 90;
-                        greenBlockDone.Size = new Size(150, 150);
-                        greenBlockDone.Speed = 1.5f;
-                        this.EnemyGenerator.LaunchEnemy(greenBlockDone);
+                        Block greenBlock = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
+                        greenBlock.Direction = 90;
+                        greenBlock.Size = new Size(150, 150);
+                        greenBlock.Speed = 1.5f;
+                        this.EnemyGenerator.LaunchEnemy(greenBlock);
                     }
                 }
             }, 62000));
@@ -338,11 +338,11 @@ namespace StarField
                 {
                     if (i != gap)
                     {
-                        Block greenBlockDone = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
-                        greenBlockDone.Direction = 90;
-                        greenBlockDone.Size = new Size(150, 150);
-                        greenBlockDone.Speed = 1.5f;
-                        this.EnemyGenerator.LaunchEnemy(greenBlockDone);
+                        Block greenBlock = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
+                        greenBlock.Direction = 90;
+                        greenBlock.Size = new Size(150, 150);
+                        greenBlock.Speed = 1.5f;
+                        this.EnemyGenerator.LaunchEnemy(greenBlock);
                     }
 
                 }
@@ -355,11 +355,11 @@ namespace StarField
                 {
                     if (i != gap)
                     {
-                        Block greenBlockDone = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
-                        greenBlockDone.Direction = 90;
-                        greenBlockDone.Size = new Size(150, 150);
-                        greenBlockDone.Speed = 1.5f;
-                        this.EnemyGenerator.LaunchEnemy(greenBlockDone);
+                        Block greenBlock = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
+                        greenBlock.Direction = 90;
+                        greenBlock.Size = new Size(150, 150);
+                        greenBlock.Speed = 1.5f;
+                        this.EnemyGenerator.LaunchEnemy(greenBlock);
                     }
 
                 }
@@ -372,11 +372,11 @@ namespace StarField
                 {
                     if (i != gap)
                     {
-                        Block greenBlockDone = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
-                        greenBlockDone.Direction = 90;
-                        greenBlockDone.Size = new Size(150, 150);
-                        greenBlockDone.Speed = 1.5f;
-                        this.EnemyGenerator.LaunchEnemy(greenBlockDone);
+                        Block greenBlock = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
+                        greenBlock.Direction = 90;
+                        greenBlock.Size = new Size(150, 150);
+                        greenBlock.Speed = 1.5f;
+                        this.EnemyGenerator.LaunchEnemy(greenBlock);
                     }
                 }
             }, 77000));
@@ -388,11 +388,11 @@ namespace StarField
                 {
                     if (i != gap)
                     {
-                        Block greenBlockDone = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
-                        greenBlockDone.Direction = 90;
-                        greenBlockDone.Size = new Size(150, 150);
-                        greenBlockDone.Speed = 1.5f;
-                        this.EnemyGenerator.LaunchEnemy(greenBlockDone);
+                        Block greenBlock = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
+                        greenBlock.Direction = 90;
+                        greenBlock.Size = new Size(150, 150);
+                        greenBlock.Speed = 1.5f;
+                        this.EnemyGenerator.LaunchEnemy(greenBlock);
                     }
                 }
             }, 82000));
@@ -404,11 +404,11 @@ namespace StarField
                 {
                     if (i != gap)
                     {
-                        Block greenBlockDone = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
-                        greenBlockDone.Direction = 90;
-                        greenBlockDone.Size = new Size(150, 150);
-                        greenBlockDone.Speed = 1.5f;
-                        this.EnemyGenerator.LaunchEnemy(greenBlockDone);
+                        Block greenBlock = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
+                        greenBlock.Direction = 90;
+                        greenBlock.Size = new Size(150, 150);
+                        greenBlock.Speed = 1.5f;
+                        this.EnemyGenerator.LaunchEnemy(greenBlock);
                     }
 
                 }
@@ -422,11 +422,11 @@ namespace StarField
                 {
                     if (i != gap)
                     {
-                        Block greenBlockDone = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
-                        greenBlockDone.Direction = 90;
-                        greenBlockDone.Size = new Size(150, 150);
-                        greenBlockDone.Speed = 1.5f;
-                        this.EnemyGenerator.LaunchEnemy(greenBlockDone);
+                        Block greenBlock = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
+                        greenBlock.Direction = 90;
+                        greenBlock.Size = new Size(150, 150);
+                        greenBlock.Speed = 1.5f;
+                        this.EnemyGenerator.LaunchEnemy(greenBlock);
                     }
 
                 }
@@ -439,11 +439,11 @@ namespace StarField
                 {
                     if (i != gap)
                     {
-                        Block greenBlockDone = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
-                        greenBlockDone.Direction = 90;
-                        greenBlockDone.Size = new Size(150, 150);
-                        greenBlockDone.Speed = 1.5f;
-                        this.EnemyGenerator.LaunchEnemy(greenBlockDone);
+                        Block greenBlock = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
+                        greenBlock.Direction = 90;
+                        greenBlock.Size = new Size(150, 150);
+                        greenBlock.Speed = 1.5f;
+                        this.EnemyGenerator.LaunchEnemy(greenBlock);
                     }
 
                 }
@@ -456,11 +456,11 @@ namespace StarField
                 {
                     if (i != gap)
                     {
-                        Block greenBlockDone = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
-                        greenBlockDone.Direction = 90;
-                        greenBlockDone.Size = new Size(150, 150);
-                        greenBlockDone.Speed = 1.5f;
-                        this.EnemyGenerator.LaunchEnemy(greenBlockDone);
+                        Block greenBlock = new GreenBlock(Game, new Point(i * 150, 0 + 1050 + 150));
+                        greenBlock.Direction = 90;
+                        greenBlock.Size = new Size(150, 150);
+                        greenBlock.Speed = 1.5f;
+                        this.EnemyGenerator.LaunchEnemy(greenBlock);
                     }
                 }
             }, 101000));
@@ -511,31 +511,31 @@ namespace StarField
                 // Two streams of 24 rounders, 300 apart. The one from the bottom-right corner uses
                 // direction 135 and the one from the bottom-left uses 45, so the two streams
                 // cross.
-                Rounder[] roundDownLeft = new Rounder[24];
                 Rounder[] roundDownRight = new Rounder[24];
-                for (int i = 0; i < roundDownLeft.Length; i++)
+                Rounder[] roundDownLeft = new Rounder[24];
+                for (int i = 0; i < roundDownRight.Length; i++)
                 {
                     // Green on indexes where (i+3), (i+4) or (i+5) is a multiple of 8: 3-5, 11-13
                     // and 19-21. That gives three green runs of three in each stream.
                     if ((i + 3) % 8 == 0 || (i + 4) % 8 == 0 || (i + 5) % 8 == 0  )
                     {
-                        roundDownLeft[i] = new GreenRounder(Game, new Point(1920, 1200));
-                        roundDownRight[i] = new GreenRounder(Game, new Point(0 - 50, 1200));
+                        roundDownRight[i] = new GreenRounder(Game, new Point(1920, 1200));
+                        roundDownLeft[i] = new GreenRounder(Game, new Point(0 - 50, 1200));
                     }
                     else
                     {
-                        roundDownLeft[i] = new Rounder(Game, new Point(1920, 1200));
-                        roundDownRight[i] = new Rounder(Game, new Point(0 - 50, 1200));
+                        roundDownRight[i] = new Rounder(Game, new Point(1920, 1200));
+                        roundDownLeft[i] = new Rounder(Game, new Point(0 - 50, 1200));
                     }
-                    roundDownLeft[i].Direction = 90 + 45;
-                    roundDownRight[i].Direction = 90 - 45;
+                    roundDownRight[i].Direction = 90 + 45;
+                    roundDownLeft[i].Direction = 90 - 45;
 
                     
 
                 }
 
-                this.EnemyGenerator.LaunchEnemySequence(roundDownLeft, 300);
                 this.EnemyGenerator.LaunchEnemySequence(roundDownRight, 300);
+                this.EnemyGenerator.LaunchEnemySequence(roundDownLeft, 300);
 
             }, 145000));
 
@@ -548,39 +548,39 @@ namespace StarField
                 // moves against the others.
                 for (int i = 0; i < 8; i++)
                 {
-                    Block turrGreentLR = null;
+                    Block greenTurret = null;
                     if (i != 4 && i != 3) 
                     {
-                        turrGreentLR = new GreenTurret(Game, new Point(0 - 150, i * 150));
-                        turrGreentLR.Direction = 0;
-                        turrGreentLR.Speed = 5f;
-                        turrGreentLR.Size = new Size(150, 150);
+                        greenTurret = new GreenTurret(Game, new Point(0 - 150, i * 150));
+                        greenTurret.Direction = 0;
+                        greenTurret.Speed = 5f;
+                        greenTurret.Size = new Size(150, 150);
                         // The path swings between x 1920 and x 0 on the turret's own row three
                         // times. Position.Y is read after construction, so each point keeps the
                         // row the turret spawned on.
-                        turrGreentLR.Path.PointList.Add(new Point(1920, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(0, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(1920, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(0, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(1920, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(0, turrGreentLR.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(1920, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(0, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(1920, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(0, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(1920, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(0, greenTurret.Position.Y));
                     }
                     else 
                     {
                         // The right-side turrets begin their path at x 0, so the first leg heads
                         // left.
-                        turrGreentLR = new GreenTurret(Game, new Point(1920, i * 150));
-                        turrGreentLR.Direction = 0;
-                        turrGreentLR.Speed = 5f;
-                        turrGreentLR.Size = new Size(150, 150);
-                        turrGreentLR.Path.PointList.Add(new Point(0, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(1920, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(0, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(1920, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(0, turrGreentLR.Position.Y));
-                        turrGreentLR.Path.PointList.Add(new Point(1920, turrGreentLR.Position.Y));
+                        greenTurret = new GreenTurret(Game, new Point(1920, i * 150));
+                        greenTurret.Direction = 0;
+                        greenTurret.Speed = 5f;
+                        greenTurret.Size = new Size(150, 150);
+                        greenTurret.Path.PointList.Add(new Point(0, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(1920, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(0, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(1920, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(0, greenTurret.Position.Y));
+                        greenTurret.Path.PointList.Add(new Point(1920, greenTurret.Position.Y));
                     }
-                    this.EnemyGenerator.LaunchEnemy(turrGreentLR);
+                    this.EnemyGenerator.LaunchEnemy(greenTurret);
                 }
 
 
@@ -616,174 +616,174 @@ namespace StarField
             eventList.Add(new LevelEvent(delegate
             {
                 // A 2x2 cluster of yellow gas drones, 75 apart, at y -150 and -75 above the field.
-                // rxg is the cluster's left column.
-                int rxg = 200;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                // clusterX is the cluster's left column.
+                int clusterX = 200;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 190000));
 
             eventList.Add(new LevelEvent(delegate
             {
-                // Each following cluster moves rxg 100 further right, one per 1000 from 190000 to
-                // 199000. At 200000 it starts again at 200.
-                int rxg = 300;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                // Each following cluster moves clusterX 100 further right, one per 1000 from 190000
+                // to 199000. At 200000 it starts again at 200.
+                int clusterX = 300;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 191000));
             // aNOTHER
             eventList.Add(new LevelEvent(delegate
             {
-                int rxg = 400;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                int clusterX = 400;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 192000));
             // aNOTHER
             eventList.Add(new LevelEvent(delegate
             {
-                int rxg = 500;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                int clusterX = 500;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 193000));
             // aNOTHER
             eventList.Add(new LevelEvent(delegate
             {
-                int rxg = 600;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                int clusterX = 600;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 194000));
             // aNOTHER
             eventList.Add(new LevelEvent(delegate
             {
-                int rxg = 700;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                int clusterX = 700;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 195000));
 
             eventList.Add(new LevelEvent(delegate
             {
 
-                int rxg = 800;
+                int clusterX = 800;
 
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
                 
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 196000));
 
             eventList.Add(new LevelEvent(delegate
             {
-                int rxg = 900;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                int clusterX = 900;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 197000));
 
             eventList.Add(new LevelEvent(delegate
             {
 
-                int rxg = 1000;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                int clusterX = 1000;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 198000));
 
             eventList.Add(new LevelEvent(delegate
             {
 
-                int rxg = 1100;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                int clusterX = 1100;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 199000));
 
             eventList.Add(new LevelEvent(delegate
             {
-                int rxg = 200;
-                Drone triGrunt1 = new Drone(Game, new Point(rxg, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt4 = new Drone(Game, new Point(rxg + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt7 = new Drone(Game, new Point(rxg, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
-                Drone triGrunt8 = new Drone(Game, new Point(rxg + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                int clusterX = 200;
+                Drone drone1 = new Drone(Game, new Point(clusterX, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone4 = new Drone(Game, new Point(clusterX + 75, 0 - 150), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone7 = new Drone(Game, new Point(clusterX, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
+                Drone drone8 = new Drone(Game, new Point(clusterX + 75, 0 - 75), Game.contentHandler.DroneYellow, DroneType.Gas);
 
-                this.EnemyGenerator.LaunchEnemy(triGrunt1);
-                this.EnemyGenerator.LaunchEnemy(triGrunt4);
-                this.EnemyGenerator.LaunchEnemy(triGrunt7);
-                this.EnemyGenerator.LaunchEnemy(triGrunt8);
+                this.EnemyGenerator.LaunchEnemy(drone1);
+                this.EnemyGenerator.LaunchEnemy(drone4);
+                this.EnemyGenerator.LaunchEnemy(drone7);
+                this.EnemyGenerator.LaunchEnemy(drone8);
 
             }, 200000));
 
@@ -877,15 +877,15 @@ namespace StarField
                 {
                     
                     // TriBot pair at x 760 and 1160, 200 either side of the 960 centre, at y -50.
-                    TriBot triBotR1 = new TriBot(Game, new Point(760, 0 - 50));
+                    TriBot triBotLeft = new TriBot(Game, new Point(760, 0 - 50));
 
 
-                    TriBot triBotL1 = new TriBot(Game, new Point(1160, 0 - 50));
+                    TriBot triBotRight = new TriBot(Game, new Point(1160, 0 - 50));
 
-                    this.EnemyGenerator.LaunchEnemy(triBotR1);
+                    this.EnemyGenerator.LaunchEnemy(triBotLeft);
                  
 
-                    this.EnemyGenerator.LaunchEnemy(triBotL1);
+                    this.EnemyGenerator.LaunchEnemy(triBotRight);
            
                 }, 220000 + i * 5000));
             }

@@ -25,8 +25,8 @@ namespace StarField
         /// Upward pull per frame, growing by 1 every 50 frames while the beam is on: after 250
         /// frames ships rise 5 pixels a frame.
         /// </summary>
-        private int windspeed = 0;
-        private int counter = 0;
+        private int pullSpeed = 0;
+        private int pullFrames = 0;
 
         public Level08(StarFieldGame game, int numPlayers)
             : base(game, numPlayers)
@@ -35,7 +35,7 @@ namespace StarField
 
             BackColor = new Color(25, 0, 0);
 
-            tractorbeam = new Projectile(Game, Game.Content.Load<Texture2D>("Images\\tractorbeam"), new Point(0,0),-90);
+            tractorbeam = new Projectile(Game, Game.Content.Load<Texture2D>("Images\\tractorbeam"), Point.Zero,-90);
             tractorbeam.Size = new Size(1920, 1200);
             Texture2D texture = Game.Content.Load<Texture2D>("Images\\fire");
             fire = new Projectile(Game, texture, Point.Zero, -90);
@@ -68,17 +68,17 @@ namespace StarField
             // Movement is taken away every frame, so input cannot fight the pull.
             if (tractor) //Pull all players off the top until time is up
             {
-                counter++;
+                pullFrames++;
 
-                if (counter % 50 == 0)
-                    windspeed++;
+                if (pullFrames % 50 == 0)
+                    pullSpeed++;
 
                foreach(Ship s in Game.AllShips)
                {
                    s.CanMove = false;
                    // Ships stop at Y -250, off the top, and stay there until removed at 180000.
                    if(s.Position.Y > -250)
-                     s.Position = new Point(s.Position.X, s.Position.Y - windspeed);
+                     s.Position = new Point(s.Position.X, s.Position.Y - pullSpeed);
 
                }
             }
@@ -87,9 +87,7 @@ namespace StarField
             // takes 255 frames; it stays in the list at alpha 0.
             if(!tractor && this.FrontSceneryList.Contains(tractorbeam))
             {
-                Color c = tractorbeam.Tint;
-                
-                if(c.A > 0)
+                if(tractorbeam.Tint.A > 0)
                 {
                     tractorbeam.Tint = new Color(tractorbeam.Tint.R, tractorbeam.Tint.G, tractorbeam.Tint.B, (byte)(tractorbeam.Tint.A - 1));
                 }
