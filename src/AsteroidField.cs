@@ -77,11 +77,11 @@ namespace StarField
             }
             else if (type == AsteroidType.Ice)
             {
-                newAsteroid = new IceAsteroid((StarFieldGame)Game);
+                newAsteroid = new IceAsteroid(Game);
             }
             else
             {
-                newAsteroid = new DarkAsteroid((StarFieldGame)Game);
+                newAsteroid = new DarkAsteroid(Game);
             }
             
             // Asteroids spawn at a random x from 0 to 1919, just above the screen at y=-50.

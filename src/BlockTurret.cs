@@ -40,14 +40,14 @@ namespace StarField
 			Ship closestShip = Utility.FindClosestShip(Game, Position);
 			// Converts the bearing to degrees with Y negated for screen space; atan only covers
 			// -90..90, so targets to the left get 180 added.
-			double num = 57.2957795 * (Math.Atan(-(double)(Rectangle.Y - closestShip.Rectangle.Y) / (Rectangle.X - closestShip.Rectangle.X)));
+			double angle = 57.2957795 * (Math.Atan(-(double)(Rectangle.Y - closestShip.Rectangle.Y) / (Rectangle.X - closestShip.Rectangle.X)));
 			if (Rectangle.X - closestShip.Rectangle.X > 0)
 			{
-				num += 180.0;
+				angle += 180.0;
 			}
 			// Shots spawn from the block's center and are queued rather than added directly, so
 			// the entity list is not changed mid-update.
-			Projectile projectile = new Projectile(Game, Game.contentHandler.EnemyBullet, new Microsoft.Xna.Framework.Point(Rectangle.Width / 2 + Rectangle.X, Rectangle.Height / 2 + Rectangle.Y), (int)num, new Size(12, 12), 5);
+			Projectile projectile = new Projectile(Game, Game.contentHandler.EnemyBullet, new Microsoft.Xna.Framework.Point(Rectangle.Width / 2 + Rectangle.X, Rectangle.Height / 2 + Rectangle.Y), (int)angle, new Size(12, 12), 5);
 			projectile.Speed = 8f;
 			projectile.Shooter = this;
 			Game.entitiesToBeCreated.Add(projectile);

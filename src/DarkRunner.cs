@@ -24,14 +24,14 @@ namespace StarField
             Point left = new Point(this.Position.X + 68 - 16, this.Position.Y + 333);
             Point right = new Point(this.Position.X + 183 - 16, this.Position.Y + 333);
             Point center = new Point(this.Position.X + this.Size.Width / 2 - 24, this.Rectangle.Bottom);
-            DarkBullet leftI = new DarkBullet(this.Game, left);
-            DarkBullet rightI = new DarkBullet(this.Game, right);
-            DarkBullet centerI = new DarkBullet(this.Game, center);
-            centerI.Size = new Size(42, 42);
+            DarkBullet leftBullet = new DarkBullet(this.Game, left);
+            DarkBullet rightBullet = new DarkBullet(this.Game, right);
+            DarkBullet centerBullet = new DarkBullet(this.Game, center);
+            centerBullet.Size = new Size(42, 42);
 
-            this.Game.entitiesToBeCreated.Add(leftI);
-            this.Game.entitiesToBeCreated.Add(rightI);
-            this.Game.entitiesToBeCreated.Add(centerI);
+            this.Game.entitiesToBeCreated.Add(leftBullet);
+            this.Game.entitiesToBeCreated.Add(rightBullet);
+            this.Game.entitiesToBeCreated.Add(centerBullet);
 
             Game.SoundHandler.soundBank.PlayCue("ice");
         }

@@ -22,7 +22,7 @@ namespace StarField
         {
             // The sprite is widened by 15 and made 5 taller than its texture size.
             this.Size = new Size(this.Size.Width + 15, this.Size.Height + 5);
-            this.Speed = (float)3.0;
+            this.Speed = 3f;
             this.Direction = -90;
             if (droneType == DroneType.Ice)
             {
@@ -82,7 +82,7 @@ namespace StarField
             if (this.droneType == DroneType.Ice)
             {
                 // Ice drones shed four ice rocks on the diagonals.
-                Projectile rock1 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.IceAsteroid1,
+                Projectile rock1 = new Projectile(this.Game, this.Game.contentHandler.IceAsteroid1,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             45);
 
@@ -90,7 +90,7 @@ namespace StarField
                 rock1.Speed = 6;
                 rock1.Shooter = this;
 
-                Projectile rock2 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.IceAsteroid1,
+                Projectile rock2 = new Projectile(this.Game, this.Game.contentHandler.IceAsteroid1,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             135);
 
@@ -98,7 +98,7 @@ namespace StarField
                 rock2.Speed = 6;
                 rock2.Shooter = this;
 
-                Projectile rock3 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.IceAsteroid1,
+                Projectile rock3 = new Projectile(this.Game, this.Game.contentHandler.IceAsteroid1,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             225);
 
@@ -106,7 +106,7 @@ namespace StarField
                 rock3.Speed = 6;
                 rock3.Shooter = this;
 
-                Projectile rock4 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.IceAsteroid1,
+                Projectile rock4 = new Projectile(this.Game, this.Game.contentHandler.IceAsteroid1,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             315);
 
@@ -122,7 +122,7 @@ namespace StarField
             else if (this.droneType == DroneType.Dark)
             {
                 // Dark drones shed eight fireballs, on the diagonals and the four axis directions.
-                Projectile r1 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.FireBall,
+                Projectile r1 = new Projectile(this.Game, this.Game.contentHandler.FireBall,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             45);
 
@@ -130,7 +130,7 @@ namespace StarField
                 r1.Speed = 6;
                 r1.Shooter = this;
 
-                Projectile r2 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.FireBall,
+                Projectile r2 = new Projectile(this.Game, this.Game.contentHandler.FireBall,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             135);
 
@@ -138,7 +138,7 @@ namespace StarField
                 r2.Speed = 6;
                 r2.Shooter = this;
 
-                Projectile r3 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.FireBall,
+                Projectile r3 = new Projectile(this.Game, this.Game.contentHandler.FireBall,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             225);
 
@@ -146,7 +146,7 @@ namespace StarField
                 r3.Speed = 6;
                 r3.Shooter = this;
 
-                Projectile r4 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.FireBall,
+                Projectile r4 = new Projectile(this.Game, this.Game.contentHandler.FireBall,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             315);
 
@@ -154,7 +154,7 @@ namespace StarField
                 r4.Speed = 6;
                 r4.Shooter = this;
 
-                Projectile n1 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.FireBall,
+                Projectile n1 = new Projectile(this.Game, this.Game.contentHandler.FireBall,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             0);
 
@@ -162,7 +162,7 @@ namespace StarField
                 n1.Speed = 6;
                 n1.Shooter = this;
 
-                Projectile n2 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.FireBall,
+                Projectile n2 = new Projectile(this.Game, this.Game.contentHandler.FireBall,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             90);
 
@@ -170,7 +170,7 @@ namespace StarField
                 n2.Speed = 6;
                 n2.Shooter = this;
 
-                Projectile n3 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.FireBall,
+                Projectile n3 = new Projectile(this.Game, this.Game.contentHandler.FireBall,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             180);
 
@@ -178,7 +178,7 @@ namespace StarField
                 n3.Speed = 6;
                 n3.Shooter = this;
 
-                Projectile n4 = new Projectile(this.Game, ((StarFieldGame)this.Game).contentHandler.FireBall,
+                Projectile n4 = new Projectile(this.Game, this.Game.contentHandler.FireBall,
                             new Microsoft.Xna.Framework.Point(this.Position.X + this.Size.Width / 2, this.Position.Y + this.Size.Height),
                             270);
 
@@ -201,31 +201,31 @@ namespace StarField
                 // offset of 35 and 25 roughly centres each cloud on the drone. These use the
                 // non-moving constructor, so GasCloud.Update replaces speed 2 with its swaying
                 // value on the first update.
-                GasCloud r1 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X-35, this.Center.Y-25), this);
-                GasCloud r2 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X-35, this.Center.Y-25), this);
-                GasCloud r3 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X-35, this.Center.Y-25), this);
-                GasCloud r4 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
-                GasCloud r5 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
-                GasCloud r6 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
-                GasCloud r7 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
-                GasCloud r8 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
-                r1.Speed = r2.Speed = r3.Speed = r4.Speed = r5.Speed = r6.Speed = r7.Speed = r8.Speed = 2;
-                r1.Direction = 0;
-                r2.Direction = 45;
-                r3.Direction = 90;
-                r4.Direction = 135;
-                r5.Direction = 180;
-                r6.Direction = 225;
-                r7.Direction = 270;
-                r8.Direction = 315;
-                Game.entitiesToBeCreated.Add(r1);
-                Game.entitiesToBeCreated.Add(r2);
-                Game.entitiesToBeCreated.Add(r3);
-                Game.entitiesToBeCreated.Add(r4);
-                Game.entitiesToBeCreated.Add(r5);
-                Game.entitiesToBeCreated.Add(r6);
-                Game.entitiesToBeCreated.Add(r7);
-                Game.entitiesToBeCreated.Add(r8);
+                GasCloud cloud1 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X-35, this.Center.Y-25), this);
+                GasCloud cloud2 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X-35, this.Center.Y-25), this);
+                GasCloud cloud3 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X-35, this.Center.Y-25), this);
+                GasCloud cloud4 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
+                GasCloud cloud5 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
+                GasCloud cloud6 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
+                GasCloud cloud7 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
+                GasCloud cloud8 = new GasCloud(Game, new Microsoft.Xna.Framework.Point(this.Center.X - 35, this.Center.Y-25), this);
+                cloud1.Speed = cloud2.Speed = cloud3.Speed = cloud4.Speed = cloud5.Speed = cloud6.Speed = cloud7.Speed = cloud8.Speed = 2;
+                cloud1.Direction = 0;
+                cloud2.Direction = 45;
+                cloud3.Direction = 90;
+                cloud4.Direction = 135;
+                cloud5.Direction = 180;
+                cloud6.Direction = 225;
+                cloud7.Direction = 270;
+                cloud8.Direction = 315;
+                Game.entitiesToBeCreated.Add(cloud1);
+                Game.entitiesToBeCreated.Add(cloud2);
+                Game.entitiesToBeCreated.Add(cloud3);
+                Game.entitiesToBeCreated.Add(cloud4);
+                Game.entitiesToBeCreated.Add(cloud5);
+                Game.entitiesToBeCreated.Add(cloud6);
+                Game.entitiesToBeCreated.Add(cloud7);
+                Game.entitiesToBeCreated.Add(cloud8);
                 
             }
         }

@@ -44,11 +44,11 @@ namespace StarField
 				Ship ship = this.Game.AllShips[i];
 				// Each player's block sits 175 pixels below the previous; player three's header
 				// lands at 350 + 350 = 700.
-				int num = 175 * i;
-				Game.MainSpriteBatch.DrawString(spriteFont2, "Player " + (i + 1) + ":", new Microsoft.Xna.Framework.Vector2(300f, (float)(350 + num)), Microsoft.Xna.Framework.Color.Lime);
-				Game.MainSpriteBatch.DrawString(spriteFont2, "Enemies Killed: " + ship.EnemiesKilled, new Microsoft.Xna.Framework.Vector2(300f, (float)(385 + num)), Microsoft.Xna.Framework.Color.White);
-				Game.MainSpriteBatch.DrawString(spriteFont2, "Shots Fired: " + ship.ShotsFired, new Microsoft.Xna.Framework.Vector2(300f, (float)(420 + num)), Microsoft.Xna.Framework.Color.White);
-				Game.MainSpriteBatch.DrawString(spriteFont2, "Accuracy: " + ship.Accuracy + "%", new Microsoft.Xna.Framework.Vector2(300f, (float)(455 + num)), Microsoft.Xna.Framework.Color.White);
+				int rowOffset = 175 * i;
+				Game.MainSpriteBatch.DrawString(spriteFont2, "Player " + (i + 1) + ":", new Microsoft.Xna.Framework.Vector2(300f, 350 + rowOffset), Microsoft.Xna.Framework.Color.Lime);
+				Game.MainSpriteBatch.DrawString(spriteFont2, "Enemies Killed: " + ship.EnemiesKilled, new Microsoft.Xna.Framework.Vector2(300f, 385 + rowOffset), Microsoft.Xna.Framework.Color.White);
+				Game.MainSpriteBatch.DrawString(spriteFont2, "Shots Fired: " + ship.ShotsFired, new Microsoft.Xna.Framework.Vector2(300f, 420 + rowOffset), Microsoft.Xna.Framework.Color.White);
+				Game.MainSpriteBatch.DrawString(spriteFont2, "Accuracy: " + ship.Accuracy + "%", new Microsoft.Xna.Framework.Vector2(300f, 455 + rowOffset), Microsoft.Xna.Framework.Color.White);
 			}
 		}
 	}

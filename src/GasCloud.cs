@@ -40,8 +40,7 @@ namespace StarField
         public override void Update(GameTime gameTime)
         {
             // Alpha alternates between 100 and 200 every update, giving a flicker.
-            Color tint = this.Tint;
-            if (tint.A > 100)
+            if (this.Tint.A > 100)
             {
                 this.Tint = new Color(this.Tint.R, this.Tint.G, this.Tint.B, (byte)100);
             }

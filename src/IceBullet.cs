@@ -8,7 +8,7 @@ namespace StarField
     public class IceBullet : Enemy
     {
         public IceBullet(StarFieldGame game, Point position)
-            : base(game as StarFieldGame, game.contentHandler.IceAsteroid2, position, -90)
+            : base(game, game.contentHandler.IceAsteroid2, position, -90)
         {
             Health = 30;
             Speed = 6f;

@@ -9,13 +9,13 @@ namespace StarField
 {
     public class IceRounder : RedRounder
     {
-        Effect fx2;
+        Effect effect;
 
         public IceRounder(StarFieldGame game, Point position)
             : base(game, position)
         {
             Tint = Color.Cyan;
-            fx2 = Game.Content.Load<Effect>("Effects\\hlsl");
+            effect = Game.Content.Load<Effect>("Effects\\hlsl");
         }
 
         public override void Draw()

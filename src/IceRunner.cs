@@ -62,14 +62,14 @@ namespace StarField
             Point left = new Point(this.Position.X + 68 - 16, this.Position.Y + 333);
             Point right = new Point(this.Position.X + 183 - 16, this.Position.Y + 333);
             Point center = new Point(this.Position.X + this.Size.Width / 2 - 24, this.Rectangle.Bottom);
-            IceBullet leftI = new IceBullet(this.Game, left);
-            IceBullet rightI = new IceBullet(this.Game, right);
-            IceBullet centerI = new IceBullet(this.Game, center);
-            centerI.Size = new Size(42, 42);
+            IceBullet leftBullet = new IceBullet(this.Game, left);
+            IceBullet rightBullet = new IceBullet(this.Game, right);
+            IceBullet centerBullet = new IceBullet(this.Game, center);
+            centerBullet.Size = new Size(42, 42);
 
-            this.Game.entitiesToBeCreated.Add(leftI);
-            this.Game.entitiesToBeCreated.Add(rightI);
-            this.Game.entitiesToBeCreated.Add(centerI);
+            this.Game.entitiesToBeCreated.Add(leftBullet);
+            this.Game.entitiesToBeCreated.Add(rightBullet);
+            this.Game.entitiesToBeCreated.Add(centerBullet);
 
             Game.SoundHandler.soundBank.PlayCue("ice");
         }

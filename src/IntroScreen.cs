@@ -76,7 +76,7 @@ namespace StarField
             }
             else if (laststaytimer < 50)
             {
-                alpha3 = (byte)255;
+                alpha3 = 255;
                 laststaytimer++;
             }
             else if (lasttimer >= 50 && !fadingout)

@@ -59,8 +59,7 @@ namespace StarField
             // from overshooting the target angle.
             if (newDirection != Direction && degreesPerUpdate > 0)
             {
-                bool dir = newDirection < Direction;
-                if (dir) 
+                if (newDirection < Direction) 
                 { 
                     direction -= degreesPerUpdate;
                     if (Direction < newDirection) { direction = newDirection; }

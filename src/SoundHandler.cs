@@ -12,7 +12,7 @@ namespace StarField
     {
         public StarFieldGame Game
         {
-            get { return (StarFieldGame)base.Game; }
+            get { return base.Game; }
         }
 
         public AudioEngine engine;

@@ -16,12 +16,12 @@ namespace StarField
         /// </summary>
         public StarFieldGame Game
         {
-            get { return (StarFieldGame)base.Game; }
+            get { return base.Game; }
         }
 
         public List<Star> starList;
         Random rand;
-        SpriteBatch spirteBatch;
+        SpriteBatch spriteBatch;
 
         int starTimer;
         int starTimerInterval;
@@ -38,7 +38,7 @@ namespace StarField
             // stream.
             starTimerInterval = 5;
 
-            spirteBatch = new SpriteBatch(game.GraphicsDevice);
+            spriteBatch = new SpriteBatch(game.GraphicsDevice);
         }
 
         /// <summary>

@@ -28,28 +28,28 @@ namespace StarField
             this.DestroysWithPlayerCollision = true;
             this.hatedShip = null;
             this.PointsWorth = 250;
-            // Next's upper bound is exclusive, so num runs from 1 to NumPlayers. With zero players
-            // no target is chosen and hatedShip stays null.
+            // Next's upper bound is exclusive, so targetPlayer runs from 1 to NumPlayers. With zero
+            // players no target is chosen and hatedShip stays null.
             Random r = new Random();
-            int num = r.Next(1, (this.Game as StarFieldGame).NumPlayers + 1);
-            if (num == 1)
+            int targetPlayer = r.Next(1, this.Game.NumPlayers + 1);
+            if (targetPlayer == 1)
             {
-                this.hatedShip = (this.Game as StarFieldGame).ship;
+                this.hatedShip = this.Game.ship;
             }
-            else if (num == 2)
+            else if (targetPlayer == 2)
             {
-                this.hatedShip = (this.Game as StarFieldGame).ship2;
+                this.hatedShip = this.Game.ship2;
             }
-            else if (num == 3)
+            else if (targetPlayer == 3)
             {
-                this.hatedShip = (this.Game as StarFieldGame).ship3;
+                this.hatedShip = this.Game.ship3;
             }
-            else if (num == 4)
+            else if (targetPlayer == 4)
             {
-                this.hatedShip = (this.Game as StarFieldGame).ship4;
+                this.hatedShip = this.Game.ship4;
             }
             this.dirCounter = 0;
-            this.Speed = (float)3;
+            this.Speed = 3f;
         }
         public override void Update(GameTime gameTime)
         {
@@ -76,11 +76,11 @@ namespace StarField
                     fireCounter = 0;
                     Fire();
                 }
-                this.Speed = (float)4;
+                this.Speed = 4f;
             }
             else
             {
-                this.Speed = (float)0;
+                this.Speed = 0f;
             }
             base.Update(gameTime);
         }
@@ -91,33 +91,33 @@ namespace StarField
             // Atan only covers -90 to 90, so 180 is added when the target is to the left. When the
             // target is directly above or below, the X difference is zero and Atan of infinity
             // gives plus or minus 90.
-            double num4 = 57.2957795 * Math.Atan(-((double)(this.Rectangle.Y - hatedShip.Rectangle.Y)) / ((double)(this.Rectangle.X - hatedShip.Rectangle.X)));
+            double angle = 57.2957795 * Math.Atan(-((double)(this.Rectangle.Y - hatedShip.Rectangle.Y)) / (this.Rectangle.X - hatedShip.Rectangle.X));
             //Normalize
             if ((this.Rectangle.X - hatedShip.Rectangle.X) > 0)
             {
-                num4 += 180;
+                angle += 180;
             }
-            this.Direction = (int)(num4);
+            this.Direction = (int)(angle);
         }
 
         private void Fire()
         {
-            double num4 = 57.2957795 * Math.Atan(-((double)(this.Rectangle.Y - hatedShip.Rectangle.Y)) / ((double)(this.Rectangle.X - hatedShip.Rectangle.X)));
+            double angle = 57.2957795 * Math.Atan(-((double)(this.Rectangle.Y - hatedShip.Rectangle.Y)) / (this.Rectangle.X - hatedShip.Rectangle.X));
             //Normalize
             if ((this.Rectangle.X - hatedShip.Rectangle.X) > 0)
             {
-                num4 += 180;
+                angle += 180;
             }
             // The bullet starts at the bot's centre and is credited to this bot through Shooter.
-            Projectile projectile = new Projectile(Game, ((StarFieldGame)Game).contentHandler.EnemyBullet,
+            Projectile projectile = new Projectile(Game, Game.contentHandler.EnemyBullet,
                             new Microsoft.Xna.Framework.Point((this.Rectangle.Width / 2) + this.Rectangle.X, (this.Rectangle.Height / 2) + this.Rectangle.Y),
-                            (int)(num4),
+                            (int)(angle),
                             new Size(8, 8),
                             5);
-            projectile.Speed = (float)8;
+            projectile.Speed = 8f;
             projectile.Shooter = this;
             Game.entitiesToBeCreated.Add(projectile);
-            (this.Game as StarFieldGame).SoundHandler.soundBank.PlayCue("LASER2");
+            this.Game.SoundHandler.soundBank.PlayCue("LASER2");
         }
     }
 }

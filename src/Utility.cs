@@ -14,16 +14,16 @@ namespace StarField
         /// </summary>
         public static double GetDegreesFromPoints(Point point1, Point point2)
         {
-            int degre = 0;
+            int degrees = 0;
             if (point1.X == point2.X)
             {
                 if (point1.Y > point2.Y)
                 {
-                    degre = 90;
+                    degrees = 90;
                 }
                 else
                 {
-                    degre = 270;
+                    degrees = 270;
                 }
             }
             else
@@ -37,9 +37,9 @@ namespace StarField
                 }
                 // The value is cut to an int, so fractions of a degree are lost. A target up and
                 // to the left can give a value above 180, up to 269.
-                degre = (int)angle;
+                degrees = (int)angle;
             }
-            return degre;
+            return degrees;
         }
 
         public static Ship PickRandomShip(StarFieldGame game)
